@@ -62,8 +62,8 @@ public class CameraManager : MonoBehaviour
         // ones keep the scene size.
         if ((float)Screen.width / (float)Screen.height <= 1.5f)
         {
-            // Level mode: the listed levels keep their size, all others add 1.5.
-            if (Managerlv.instance.AdModStyle == Mod.level)
+            // Domino mode: the listed levels keep their size, all others add 1.5.
+            if (Managerlv.instance.AdModStyle == Mod.domino)
             {
                 if (Managerlv.instance.ValueLevel == 26 || Managerlv.instance.ValueLevel == 20 || Managerlv.instance.ValueLevel == 19 ||
                 Managerlv.instance.ValueLevel == 4 || Managerlv.instance.ValueLevel == 5 || Managerlv.instance.ValueLevel == 16 || Managerlv.instance.ValueLevel == 18

@@ -42,8 +42,8 @@ public class ChooseEnamy : MonoBehaviour
         
     }
     /// <summary>
-    /// Does nothing unless Uimanager.isChoose is set. Only troll1 and domino modes show the play
-    /// button; with isNew on level 33 (troll1) or level 1 (domino), play button child 2 is also
+    /// Does nothing unless Uimanager.isChoose is set. Only story and domino modes show the play
+    /// button; with isNew on level 33 (story) or level 1 (domino), play button child 2 is also
     /// shown and Dieth(Clone), HowPlay and dm are hidden if active.
     /// </summary>
     public void OnMouseChoose()
@@ -53,7 +53,7 @@ public class ChooseEnamy : MonoBehaviour
             Uimanager.instance.CheckChoose(this.gameObject);
 
             StartCoroutine(DelayEff());
-            if (Managerlv.instance.AdModStyle == Mod.troll1)
+            if (Managerlv.instance.AdModStyle == Mod.story)
             {
                 if (Uimanager.instance.isNew && Managerlv.instance.ValueLevel == 33)
                 {

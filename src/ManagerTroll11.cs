@@ -34,9 +34,9 @@ public class ManagerTroll11 : MonoBehaviour
     void DelayCall()
     {
 
-        // The story screen starts on its own only in the NoneUser2Ads mode; in other modes this
+        // The story screen starts on its own only in story mode; in other modes this
         // call never starts it.
-        if (Managerlv.instance.AdModStyle == eMangerlv.NoneUser2Ads)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

@@ -17,7 +17,7 @@ public class ManagerTroll3 : MonoBehaviour
     void DelayCall()
     {
 
-        if (Managerlv.instance.AdModStyle == eMangerlv.NoneUser2Ads)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

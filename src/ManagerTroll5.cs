@@ -16,7 +16,7 @@ public class ManagerTroll5 : MonoBehaviour
     void DelayCall()
     {
 
-        if (Managerlv.instance.AdModStyle == eMangerlv.NoneUser2Ads)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

@@ -23,7 +23,7 @@ public class ManagerTroll6 : MonoBehaviour
     void DelayCall()
     {
 
-        if (Managerlv.instance.AdModStyle == eMangerlv.NoneUser2Ads)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

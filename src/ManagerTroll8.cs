@@ -34,7 +34,7 @@ public class ManagerTroll8 : MonoBehaviour
     void DelayCall()
     {
 
-        if (Managerlv.instance.AdModStyle == eMangerlv.NoneUser2Ads)
+        if (Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
         }

@@ -235,7 +235,7 @@ public class Story37 : MonoBehaviour
             }
             yield return new WaitForSeconds(0.1f);
             SoundManager.instance.hitFight.Play();
-            CameraManager.instance.Vibrate();
+            CameraManager.instance.StartCoroutine(CameraManager.instance.Vibrate());
             yield return new WaitForSeconds(1f);
             enamyBlue[3].amin.SetBool("false", false);
             enamyBlue[3].amin.SetTrigger("day");

@@ -24,11 +24,11 @@ public class Story42 : MonoBehaviour
 
     /// <summary>
     /// Invoked 0.5 seconds after Start. The story is only handed to the UI when the ad style is
-    /// Admod.
+    /// story.
     /// </summary>
     void DelayCall()
     {
-        if(Managerlv.instance.AdModStyle == AdModStyle.Admod)
+        if(Managerlv.instance.AdModStyle == Mod.story)
         {
             Uimanager.instance.OnOnCompleteStartStory();
 

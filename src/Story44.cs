@@ -156,7 +156,7 @@ public class Story44 : MonoBehaviour
             // later WaitForSeconds lasts real seconds.
             UnityEngine.Time.timeScale = 1;
             yield return new WaitForSeconds(0.16f);
-            CameraManager.instance.Vibrate();
+            CameraManager.instance.StartCoroutine(CameraManager.instance.Vibrate());
 
             SoundManager.instance.hitFight.Play();
             enamy2.GetComponent<CapsuleCollider2D>().enabled = false;

@@ -274,6 +274,7 @@ public class UImanagerMain : MonoBehaviour
     public void OpenList(bool isStory)
     {
         this.isStoryChoose = isStory;
+        PlayerPrefs.SetInt("MOD", isStory ? 1 : 2);
         if (isStory)
         {
             this.panelLis.SetActive(true);
@@ -385,8 +386,8 @@ public class UImanagerMain : MonoBehaviour
             }
             for (int j = 0; j < this.btnLevel.Count; j++)
             {
-                // The domino label prefix is three characters plus a space, and PlayPractice's
-                // Substring(6) depends on its exact length.
+                // The domino label prefix is two characters plus a space, and PlayPractice's
+                // Substring(3) depends on its exact length.
                 this.btnLevel[j].transform.GetChild(0).gameObject.GetComponent<Text>().text = "关卡 " + (j + 1).ToString();
                 if (PlayerPrefs.GetInt("LOCKLV" + (j + 1).ToString()) == 0)
                 {
@@ -457,7 +458,7 @@ public class UImanagerMain : MonoBehaviour
         }
         else
         {
-            string text3 = txts.transform.GetChild(0).GetComponent<Text>().text.Substring(6);
+            string text3 = txts.transform.GetChild(0).GetComponent<Text>().text.Substring(3);
             string text4 = txts.transform.GetChild(1).GetChild(0).GetComponent<Text>().text;
             if (!txts.transform.GetChild(1).GetChild(1).gameObject.activeInHierarchy)
             {

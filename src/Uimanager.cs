@@ -277,8 +277,8 @@ public class Uimanager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Rebuilds the queue from the PlayerPrefs slots keyMod+0 to keyMod+(maxLv-1). A slot holding 0
-    /// is treated as already played. For example, with maxLv 40 the slots "_DOMINO0" to "_DOMINO39"
+    /// Rebuilds the queue from the PlayerPrefs slots Data+0 to Data+(maxLv-1). A slot holding 0
+    /// is treated as already played. For example, with maxLv 40 the slots "DATADOMINO0" to "DATADOMINO39"
     /// are scanned, and each level still stored somewhere is added once, in ascending order.
     /// </summary>
     void AddLevelAgain()
@@ -288,7 +288,7 @@ public class Uimanager : MonoBehaviour
             bool cc = false;
             for (int j = 0; j < maxLv; j++)
             {
-                if (PlayerPrefs.GetInt(keyMod + j.ToString()) == i + 1)
+                if (PlayerPrefs.GetInt(Data + j.ToString()) == i + 1)
                 {
                     cc = true;
                     break;
@@ -324,11 +324,11 @@ public class Uimanager : MonoBehaviour
             {
                 for (int j = 0; j < maxLv; j++)
                 {
-                    if (PlayerPrefs.GetInt(keyMod + j.ToString()) == Managerlv.instance.ValueLevel)
+                    if (PlayerPrefs.GetInt(Data + j.ToString()) == Managerlv.instance.ValueLevel)
                     {
-                        Debug.Log("Đã bỏ lv " + PlayerPrefs.GetInt(keyMod + j.ToString()) + " cc " + lvStory[i]);
+                        Debug.Log("Đã bỏ lv " + PlayerPrefs.GetInt(Data + j.ToString()) + " cc " + lvStory[i]);
 
-                        PlayerPrefs.SetInt(keyMod + j.ToString(), 0);
+                        PlayerPrefs.SetInt(Data + j.ToString(), 0);
                         PlayerPrefs.Save();
                         Debug.Log("dmm");
                         // Remove deletes by value, which is the entry at index i, since that entry
@@ -352,7 +352,7 @@ public class Uimanager : MonoBehaviour
         for (int i = 0; i < lvStory.Count; i++)
         {
           
-            PlayerPrefs.SetInt(keyMod + i.ToString(), lvStory[i]);
+            PlayerPrefs.SetInt(Data + i.ToString(), lvStory[i]);
         }
         PlayerPrefs.Save();
     }
@@ -1020,11 +1020,11 @@ public class Uimanager : MonoBehaviour
                 {
                     lvStory.Clear();
                     
-                    // The troll list is rebuilt on every replay from levels 1 to 11. One index is
-                    // skipped according to the current level value.
+                    // The troll list is rebuilt on every replay from levels 1 to 11, leaving out
+                    // the current level.
                     for (int i = 0; i < 11; i++)
                     {
-                        if (Managerlv.instance.ValueLevel != i)
+                        if (Managerlv.instance.ValueLevel != i + 1)
                         {
                             lvStory.Add(i + 1);
                         }

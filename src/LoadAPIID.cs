@@ -30,6 +30,7 @@ public class LoadAPIID : MonoBehaviour
         {
             isChangeLv = true;
         }
+        StartCoroutine(GetDataInternet());
     }
     
     public IEnumerator GetDataInternet()
@@ -83,6 +84,7 @@ public class LoadAPIID : MonoBehaviour
     }
     public void BackHome()
     {
+        Invoke("BackHomeDelay", 0.1f);
     }
     /// <summary>
     /// isLoad stays "x" until remote data is read, so before that no button change happens.
