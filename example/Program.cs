@@ -1,13 +1,9 @@
 // The start: the host's part of the Unity player. It starts the game on "Main" and plays it as a
-// person would, printing what the screens show.
-using UnityEngine;
-
+// person would, printing what the screens show: the menu first, then a level that the menu loads.
 public static class Program
 {
     public static void Main()
     {
-        Scenes.Install();
-        Host.Start("Main");
-        Host.Run(1f);
+        MenuPlay.Play();
     }
 }

@@ -51,6 +51,7 @@ namespace UnityEngine
             SceneManager.ClearHandlers();
             SceneManager.active = default(Scene);
             Resources.registered.Clear();
+            BuildScenes.Clear();
             Errors.Clear();
             Time.timeScale = 1f;
             Time.fixedDeltaTime = Time.step;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -77,8 +78,14 @@ namespace UnityEngine
 
     public class WWW : CustomYieldInstruction
     {
-        // HttpClient honours HTTP_PROXY, so a run can point the code's fixed addresses at this machine.
-        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        // HTTP_PROXY is read at each request (HttpClient's own default reads it once a process), so a run
+        // can point the code's fixed addresses at this machine.
+        static HttpClient Client()
+        {
+            string proxy = Environment.GetEnvironmentVariable("HTTP_PROXY");
+            var handler = string.IsNullOrEmpty(proxy) ? new HttpClientHandler() : new HttpClientHandler { Proxy = new WebProxy(proxy) };
+            return new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) };
+        }
         readonly Task task;
         public string url { get; private set; }
         public string text { get; private set; }
@@ -96,6 +103,7 @@ namespace UnityEngine
                     if (url.StartsWith("file://")) text = await File.ReadAllTextAsync(new Uri(url).LocalPath);
                     else
                     {
+                        using HttpClient client = Client();
                         HttpResponseMessage response = await client.GetAsync(url);
                         text = await response.Content.ReadAsStringAsync();
                         if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
