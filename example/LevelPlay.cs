@@ -1,0 +1,103 @@
+// The host's part in a level scene that the menu has loaded: it plays the level as a person would
+// (the intro ends, a tap on a character, a tap on Play), does what the level's clips and physics
+// would do once Play is tapped (the scenarios below), prints what the screens show, and goes back to
+// the menu.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class LevelPlay
+{
+    // Per frame after Play, what each level's clips and physics do, by scene; a level not listed only
+    // runs its scripts.
+    static readonly Dictionary<string, Action> scenarios = new Dictionary<string, Action>
+    {
+        // Story14: the gunman's bullets fly at the wall; the axe lands on the gunman once it is solid.
+        { "StoryLv33", () =>
+            {
+                Fly("Wall");
+                GameObject axe = GameObject.Find("Ax2D(Clone)");
+                if (axe && !axe.GetComponent<BoxCollider2D>().isTrigger) Hit(axe, "PlayerGun");
+            } },
+        // The crane's clip lets the ball go; it rolls into the first character.
+        { "Level1", () =>
+            {
+                if (GameObject.Find("Cranes").GetComponent<Animator>().IsTriggerSet("nha")) Hit(GameObject.Find("Cranes/Ball"), "Boy");
+            } },
+        // ManagerTroll1: the shots fly at the man on the balance.
+        { "TrollLv1", () => Fly("PlayerIdie") },
+    };
+    static readonly HashSet<GameObject> delivered = new HashSet<GameObject>();
+
+    // Bullets fly straight at the target at their body's speed; on arrival both sides get the trigger.
+    static void Fly(string target)
+    {
+        GameObject to = GameObject.Find(target);
+        foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet"))
+        {
+            if (delivered.Contains(b)) continue;
+            b.transform.position = Vector3.MoveTowards(b.transform.position, to.transform.position, b.GetComponent<Rigidbody2D>().velocity.magnitude * Time.deltaTime);
+            if (b.transform.position != to.transform.position) continue;
+            delivered.Add(b);
+            to.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>());
+            b.SendMessage("OnTriggerEnter2D", to.GetComponent<Collider2D>());
+        }
+    }
+
+    // A body that a clip or a throw carries onto the target lands there; both sides get the contact.
+    static void Hit(GameObject body, string target)
+    {
+        if (!delivered.Add(body)) return;
+        GameObject to = GameObject.Find(target);
+        body.transform.position = to.transform.position;
+        to.SendMessage("OnCollisionEnter2D", new Collision2D(body));
+        body.SendMessage("OnCollisionEnter2D", new Collision2D(to));
+    }
+
+    // After Play: runs the level with its host part until the result panel shows (false if it never does).
+    public static bool RunScenario(float seconds = 20f)
+    {
+        delivered.Clear();
+        scenarios.TryGetValue(SceneManager.GetActiveScene().name, out Action step);
+        return Host.RunUntil(() =>
+        {
+            if (Uimanager.instance.panelResult.activeSelf) return true;
+            step?.Invoke();
+            return false;
+        }, seconds);
+    }
+
+    public static void Play()
+    {
+        Uimanager ui = Uimanager.instance;
+        if (!Host.RunUntil(() => ui.isChoose && ui.lisUiChoose.Count > 0, 10f))
+        {
+            Console.WriteLine(SceneManager.GetActiveScene().name + ": no choice opens (its level objects are not made here)");
+            ui.OnBackTomainmenu();
+            Host.Frame();
+            return;
+        }
+        var names = new List<string>();
+        foreach (GameObject choice in ui.lisUiChoose) names.Add(choice.GetComponent<ChooseEnamy>().taget.name);
+        Console.WriteLine(SceneManager.GetActiveScene().name + ": who dies first? " + string.Join(", ", names));
+        Host.Run(1f);
+        ChooseEnamy pick = ui.lisUiChoose[0].GetComponent<ChooseEnamy>();
+        pick.OnMouseChoose();
+        Console.WriteLine("tap " + pick.taget.name + ", then Play (key reward +" + ui.keyACount + ")");
+        ui.OnClickStart();
+        if (!RunScenario()) Console.WriteLine("no result");
+        else
+        {
+            Console.WriteLine("first to die: " + (ui.dieObject ? ui.dieObject.name : "nobody"));
+            for (int i = 0; i < 3; i++)
+                if (ui.panelResult.transform.GetChild(i).gameObject.activeSelf)
+                    Console.WriteLine("result: " + ui.panelResult.transform.GetChild(i).GetChild(0).GetComponent<Text>().text);
+            Host.Run(6f);
+            Console.WriteLine("coins " + ui.txtCoins.transform.GetChild(2).GetComponent<Text>().text + ", streak " + Uimanager.combo + ", " + ui.txtMaxCombo.text);
+        }
+        ui.OnBackTomainmenu();
+        Host.Frame();
+    }
+}
