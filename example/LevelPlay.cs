@@ -12,27 +12,13 @@ public static class LevelPlay
 {
     // Per frame after Play, what each level's clips and physics do, by scene; a level not listed only
     // runs its scripts.
-    static readonly Dictionary<string, Action> scenarios = new Dictionary<string, Action>
+    internal static readonly Dictionary<string, Action> scenarios = new Dictionary<string, Action>
     {
-        // Story14: the gunman's bullets fly at the wall; the axe lands on the gunman once it is solid.
-        { "StoryLv33", () =>
-            {
-                Fly("Wall");
-                GameObject axe = GameObject.Find("Ax2D(Clone)");
-                if (axe && !axe.GetComponent<BoxCollider2D>().isTrigger) Hit(axe, "PlayerGun");
-            } },
-        // The crane's clip lets the ball go; it rolls into the first character.
-        { "Level1", () =>
-            {
-                if (GameObject.Find("Cranes").GetComponent<Animator>().IsTriggerSet("nha")) Hit(GameObject.Find("Cranes/Ball"), "Boy");
-            } },
-        // ManagerTroll1: the shots fly at the man on the balance.
-        { "TrollLv1", () => Fly("PlayerIdie") },
     };
     static readonly HashSet<GameObject> delivered = new HashSet<GameObject>();
 
     // Bullets fly straight at the target at their body's speed; on arrival both sides get the trigger.
-    static void Fly(string target)
+    public static void Fly(string target)
     {
         GameObject to = GameObject.Find(target);
         foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet"))
@@ -47,7 +33,7 @@ public static class LevelPlay
     }
 
     // A body that a clip or a throw carries onto the target lands there; both sides get the contact.
-    static void Hit(GameObject body, string target)
+    public static void Hit(GameObject body, string target)
     {
         if (!delivered.Add(body)) return;
         GameObject to = GameObject.Find(target);

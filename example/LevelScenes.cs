@@ -25,14 +25,23 @@ public static class LevelScenes
     // Each level's own objects, by scene name; a scene not listed gets the level frame only.
     static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>
     {
-        { "StoryLv33", StoryLv33 },
-        { "Level1", Level1 },
-        { "TrollLv1", TrollLv1 },
     };
+
+    static LevelScenes()
+    {
+        StoryLevelsA.Register(levels, LevelPlay.scenarios);
+        StoryLevelsB.Register(levels, LevelPlay.scenarios);
+        StoryLevelsC.Register(levels, LevelPlay.scenarios);
+        StoryLevelsD.Register(levels, LevelPlay.scenarios);
+        StoryLevelsE.Register(levels, LevelPlay.scenarios);
+        TrollLevelsA.Register(levels, LevelPlay.scenarios);
+        TrollLevelsB.Register(levels, LevelPlay.scenarios);
+        DominoLevels.Register(levels, LevelPlay.scenarios);
+    }
 
     static readonly List<GameObject> roots = new List<GameObject>();
     // Prefab assets: kept across loads, made again after an engine reset.
-    static GameObject dieth, keyMove, icon, bullet, ax2D;
+    internal static GameObject dieth, keyMove, icon, bullet, ax2D;
 
     public static void Make(string scene)
     {
@@ -59,12 +68,12 @@ public static class LevelScenes
         return go;
     }
 
-    static Text Label(GameObject parent, string name)
+    internal static Text Label(GameObject parent, string name)
     {
         return Child(parent, name, typeof(Text)).GetComponent<Text>();
     }
 
-    static GameObject Hidden(GameObject go)
+    internal static GameObject Hidden(GameObject go)
     {
         go.SetActive(false);
         return go;
@@ -239,69 +248,4 @@ public static class LevelScenes
     }
 
     public static GameObject Bullet() { return bullet; }
-
-    // Story level 33 plays Story14: the player throws an axe while a gunman fires at px (the wall).
-    static void StoryLv33()
-    {
-        Enamy gunman = Enemy("PlayerGun", new Vector3(4f, 0f, 0f));
-        gunman.transform.GetChild(0).localEulerAngles = new Vector3(0f, -90f, 0f);
-        Playerlv3 player = Character("Player", new Vector3(-3f, 0f, 0f));
-        GetGun gun = gunman.gameObject.AddComponent<GetGun>();
-        gun.gun = Child(gunman.amin.gameObject, "Gun");
-        gun.gun.transform.localPosition = new Vector3(0f, 1.2f, 0f);
-        gun.postBullet = Child(gun.gun, "Muzzle").transform;
-        gun.postBullet.localPosition = new Vector3(0f, 0f, 0.6f);
-        gun.gunMain = Hidden(Child(gunman.amin.gameObject, "GunMain"));
-        gun.tagetCheck = gun.gun.transform;
-        gun.bullet = bullet;
-        GameObject wall = Root("Wall", typeof(BoxCollider2D));
-        wall.tag = "wall";
-        wall.transform.position = new Vector3(-9f, 3f, 0f);
-        Story14 story = Root("Story14", typeof(Story14)).GetComponent<Story14>();
-        story.player = player.gameObject;
-        story.playerGun = gunman.gameObject;
-        story.hand = player.amin.transform.Find("RightHand").gameObject;
-        story.ax = Root("Ax");
-        story.ax2D = ax2D;
-        story.px = wall.transform;
-        Marker(gunman.transform);
-        Marker(player.transform);
-    }
-
-    // Domino level 1: the crane lets its ball go (trigger "nha") into the line of characters.
-    static void Level1()
-    {
-        GameObject crane = Root("Cranes", typeof(Animator), typeof(Cranes));
-        crane.tag = "crane";
-        crane.transform.position = new Vector3(-6f, 6f, 0f);
-        Child(crane, "Ball", typeof(Rigidbody2D), typeof(CircleCollider2D)).tag = "ball";
-        Root("dm", typeof(Animator)).GetComponent<Animator>().enabled = false;
-        Marker(Character("Boy", new Vector3(0f, 0f, 0f)).transform);
-        Marker(Character("Girl", new Vector3(4f, 0f, 0f)).transform);
-    }
-
-    // Troll level 1 (ManagerTroll1): a gunman (PlayerShoot) and a man on a swinging balance (PlayerIdie).
-    static void TrollLv1()
-    {
-        Transform shooter = Figure("PlayerShoot", new Vector3(-5f, 0f, 0f), typeof(Rigidbody2D), typeof(CapsuleCollider2D), typeof(SetPosition), typeof(PlayerShoot));
-        Transform idie = Figure("PlayerIdie", new Vector3(3f, 1f, 0f), typeof(Rigidbody2D), typeof(CapsuleCollider2D), typeof(SetPosition), typeof(PlayerIdie));
-        idie.gameObject.tag = "Player";
-        shooter.GetComponent<SetPosition>().mtDie = idie.GetComponent<SetPosition>().mtDie = new Material("Die");
-        PlayerShoot shoot = shooter.GetComponent<PlayerShoot>();
-        shoot.amin = shooter.GetChild(0).GetComponent<Animator>();
-        shoot.amin.gameObject.AddComponent<EnamyIK>();
-        shoot.gun = Child(shoot.amin.gameObject, "Gun");
-        shoot.gun.transform.localPosition = new Vector3(0.5f, 1.6f, 0f);
-        shoot.postBullet = Child(shoot.gun, "Muzzle").transform;
-        shoot.postBullet.localPosition = new Vector3(0.5f, 0f, 0f);
-        shoot.gun3D = Hidden(Child(shoot.amin.gameObject, "Gun3D"));
-        shoot.bullet = bullet;
-        idie.GetComponent<PlayerIdie>().amin = idie.GetChild(0).GetComponent<Animator>();
-        Root("Balance", typeof(Balance)).GetComponent<Balance>().speed = 1f;
-        ManagerTroll1 manager = Root("ManagerTroll1", typeof(ManagerTroll1)).GetComponent<ManagerTroll1>();
-        manager.playerShoot = shoot;
-        manager.lisUiChoose = new List<GameObject>();
-        Marker(shooter);
-        Marker(idie);
-    }
 }

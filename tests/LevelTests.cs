@@ -7,43 +7,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public partial class LevelTests : GameTest
+public partial class LevelTests : LevelTest
 {
-    public LevelTests()
-    {
-        // The static queue, streak and troll flag as a new run of the program has them.
-        Uimanager.lvStory.Clear();
-        Uimanager.combo = 0;
-        ManagerTroll1.isPlay = false;
-    }
-
-    // Opens a level as the menu leaves it: mode 1 story, 2 domino, 3 troll; first run or not; practice.
-    static Uimanager Open(string scene, int mod, bool isNew = false, bool practice = false)
-    {
-        PlayerPrefs.SetInt("MOD", mod);
-        PlayerPrefs.SetInt("PRACTICE", practice ? 1 : 0);
-        PlayerPrefs.SetInt(mod == 2 ? "IS_NEW_DM" : "IS_NEW", isNew ? 1 : 0);
-        Host.Start(scene);
-        Host.Frame();
-        return Uimanager.instance;
-    }
-    static ChooseEnamy Choice(string name)
-    {
-        return Uimanager.instance.lisUiChoose.Select(c => c.GetComponent<ChooseEnamy>()).First(c => c.taget.name == name);
-    }
-    // Waits for choosing to open, taps the character, taps Play and runs to the result.
-    static Uimanager PlayPicking(string name)
-    {
-        Uimanager ui = Uimanager.instance;
-        Assert.True(Host.RunUntil(() => ui.isChoose, 5f));
-        Choice(name).OnMouseChoose();
-        ui.OnClickStart();
-        Assert.True(LevelPlay.RunScenario());
-        return ui;
-    }
-    static bool Shown(GameObject panel, int child) { return panel.transform.GetChild(child).gameObject.activeSelf; }
-    static string Scene() { return SceneManager.GetActiveScene().name; }
-
     [Fact]
     public void L1_LevelStartTakesModePracticeAndLevel()
     {

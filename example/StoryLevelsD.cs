@@ -1,0 +1,14 @@
+// The host's part for story levels 42 to 46 and 51 to 55: each level's objects, as its scene would hold
+// them (made with LevelScenes' shared makers), and what its clips and physics do once Play is tapped.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using static LevelPlay;
+using static LevelScenes;
+
+public static class StoryLevelsD
+{
+    public static void Register(Dictionary<string, Action> levels, Dictionary<string, Action> scenarios)
+    {
+    }
+}
