@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using static LevelScenes;
 
 public static class MainScene
 {
@@ -126,15 +127,5 @@ public static class MainScene
             Child(box, "Coin", typeof(Image));
         }
         return content;
-    }
-
-    // A child (a UI one under UI): placed under its parent first, so components with an Awake wait for
-    // the scene's activation.
-    static GameObject Child(GameObject parent, string name, params Type[] components)
-    {
-        var go = new GameObject(name, parent.transform is RectTransform ? typeof(RectTransform) : typeof(Transform));
-        go.transform.SetParent(parent.transform, false);
-        foreach (Type t in components) go.AddComponent(t);
-        return go;
     }
 }

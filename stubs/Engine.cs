@@ -50,8 +50,7 @@ namespace UnityEngine
         {
             MethodInfo m = Find(mb.GetType(), name, withArg);
             if (m == null) return;
-            object result = Guard(mb, name, () => m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null));
-            if (result is IEnumerator routine && m.ReturnType == typeof(IEnumerator) && (name == "Start" || withArg)) StartCoroutine(mb, routine);
+            Guard(mb, name, () => m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null));
         }
         static object Guard(MonoBehaviour mb, string what, Func<object> f)
         {
