@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 public static class LevelPlay
 {
-    // Per frame after Play, what each level's clips and physics do, by scene; a level not listed only
+    // Per frame, in the intro and after Play, what each level's clips and physics do, by scene; a level not listed only
     // runs its scripts.
     internal static readonly Dictionary<string, Action> scenarios = new Dictionary<string, Action>
     {
@@ -42,14 +42,24 @@ public static class LevelPlay
         body.SendMessage("OnCollisionEnter2D", new Collision2D(to));
     }
 
+    // Before Play: runs the level with its host part (what its intro's clips and physics do) until
+    // choosing opens (false if it never does).
+    public static bool RunIntro(float seconds = 60f)
+    {
+        return RunUntil(() => Uimanager.instance.isChoose && Uimanager.instance.lisUiChoose.Count > 0, seconds);
+    }
     // After Play: runs the level with its host part until the result panel shows (false if it never does).
-    public static bool RunScenario(float seconds = 20f)
+    public static bool RunScenario(float seconds = 40f)
+    {
+        return RunUntil(() => Uimanager.instance.panelResult.activeSelf, seconds);
+    }
+    static bool RunUntil(Func<bool> done, float seconds)
     {
         delivered.Clear();
         scenarios.TryGetValue(SceneManager.GetActiveScene().name, out Action step);
         return Host.RunUntil(() =>
         {
-            if (Uimanager.instance.panelResult.activeSelf) return true;
+            if (done()) return true;
             step?.Invoke();
             return false;
         }, seconds);
@@ -58,7 +68,7 @@ public static class LevelPlay
     public static void Play()
     {
         Uimanager ui = Uimanager.instance;
-        if (!Host.RunUntil(() => ui.isChoose && ui.lisUiChoose.Count > 0, 10f))
+        if (!RunIntro())
         {
             Console.WriteLine(SceneManager.GetActiveScene().name + ": no choice opens (its level objects are not made here)");
             ui.OnBackTomainmenu();

@@ -1,5 +1,16 @@
 // The host's part for story levels 1 to 5, 7, 36 and 47 to 50: each level's objects, as its scene would hold
 // them (made with LevelScenes' shared makers), and what its clips and physics do once Play is tapped.
+// Levels 2, 3 and 4 need their host part during the intro too (a clip's event, bodies driven by their
+// velocity, a walk): their scenario steps go by what the scene shows, so the same step serves the intro
+// (RunIntro).
+//
+// Shared, for every group (internal):
+//   TNT  Tnt(go)        makes go a TNT crate: sprite, box collider, the blast's circle trigger (off, radius 2),
+//                       sound, and the blast prefab Boom
+//   void Blast(path)    while that crate's blast trigger is on, each Player whose collider is on and stands
+//                       within its radius gets the trigger (once)
+//   void Walk(path, clips...) while a character's last trigger is one of the clips, its model walks along
+//                       its facing, as the clip's root motion carries it
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -8,7 +19,259 @@ using static LevelScenes;
 
 public static class StoryLevelsA
 {
+    static GameObject boom;
+    // What the host has delivered in this scene (triggers, animation events), so each goes once.
+    static readonly HashSet<object> done = new HashSet<object>();
+
     public static void Register(Dictionary<string, Action> levels, Dictionary<string, Action> scenarios)
     {
+        levels["StoryLv1"] = Fresh(StoryLv1);
+        // Story1: the neighbour runs the TNT over to the dancer and walks back; it blows under the dancer.
+        scenarios["StoryLv1"] = () =>
+            {
+                Walk("PlayerSlip", "run");
+                Blast("Tnt/TNT");
+            };
+        levels["StoryLv2"] = Fresh(StoryLv2);
+        // Story2: the messenger's clip ends the intro; the boy walks to his stand, the rocket flies
+        // (GunVacVai) onto the girl and blows.
+        scenarios["StoryLv2"] = () =>
+            {
+                if (Messenger.instance && Messenger.instance.GetComponent<Animator>().enabled && done.Add(Messenger.instance))
+                    Messenger.instance.SendMessage("MessenderOn1");
+                Walk("PlayerBoy", "walking");
+                GameObject rocket = GameObject.Find("Rocket");
+                if (rocket && rocket.GetComponent<GunVacVai>() && rocket.transform.position == GameObject.Find("PlayerGirl").transform.position)
+                    Hit(rocket, "PlayerGirl");
+                Blast("Rocket");
+            };
+        levels["StoryLv3"] = Fresh(StoryLv3);
+        // Story3: bike and car go by their velocity, the girl walks to the car, the boy to the road.
+        scenarios["StoryLv3"] = () =>
+            {
+                Drive("Byke/Body");
+                Drive("Car/Body");
+                Walk("PlayerGirl", "walking");
+                Walk("PlayerBoy", "walking");
+            };
+        levels["StoryLv4"] = Fresh(StoryLv4);
+        // Story4: the runner runs to the toilet, later walks away and blows it up.
+        scenarios["StoryLv4"] = () =>
+            {
+                Walk("WcBoyTuc", "run", "walking");
+                Blast("Bom/TNT");
+            };
+        levels["StoryLv5"] = Fresh(() => Victim<Story5>((s, p) => s.enamy = p));
+        levels["StoryLv7"] = Fresh(StoryLv7);
+        // Story7: the TNT blows on its own; its blast reaches whoever stands in it.
+        scenarios["StoryLv7"] = () => Blast("TNT");
+        levels["StoryLv36"] = Fresh(() => Victim<Story36>((s, p) => s.enamy = p));
+        levels["StoryLv47"] = Fresh(() => Victim<Story47>((s, p) => s.enamy = p));
+        levels["StoryLv48"] = Fresh(() => Victim<Story48>((s, p) => s.enamy = p));
+        levels["StoryLv49"] = Fresh(() => Victim<Story49>((s, p) => s.enamy = p));
+        levels["StoryLv50"] = Fresh(() => Victim<Story50>((s, p) => s.enamy = p));
+    }
+
+    static Action Fresh(Action make) { return () => { done.Clear(); make(); }; }
+
+    // Before Play: runs the level with its host part until its intro opens choosing (false if it never does).
+    public static bool RunIntro(float seconds = 20f)
+    {
+        scenarios.TryGetValue(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, out Action step);
+        return Host.RunUntil(() =>
+        {
+            if (Uimanager.instance.isChoose) return true;
+            step?.Invoke();
+            return false;
+        }, seconds);
+    }
+
+    // Story level 1 (Story1): a dancer by his speaker, a neighbour (PlayerSlip) who brings TNT over.
+    static void StoryLv1()
+    {
+        Playerlv3 dancer = Person("PlayerDance", new Vector3(3f, 0f, 0f));
+        Playerlv3 slipper = Person("PlayerSlip", new Vector3(-4f, 0f, 0f));
+        Story1 story = Root("Story1", typeof(Story1)).GetComponent<Story1>();
+        story.playerDance = dancer.gameObject;
+        story.playerSlip = slipper.gameObject;
+        story.hand = slipper.amin.transform.Find("RightHand");
+        story.tnt = Off("Tnt");
+        story.tnt.transform.position = dancer.transform.position;
+        Tnt(Child(story.tnt, "TNT"));
+        story.tntTake = Off("TntTake");
+        story.loa = Root("Loa", typeof(AudioSource));
+        story.paticcal = Root("Paticcal");
+        story.paticcalloa = Root("PaticcalLoa");
+        story.home = Root("Home");
+        Child(story.home, "House");
+        Hidden(Child(story.home, "Ruin"));
+        Marker(dancer.transform);
+        Marker(slipper.transform);
+    }
+
+    // Story level 2 (Story2): a boy and a girl sit facing each other; he comes back with a bazooka.
+    static void StoryLv2()
+    {
+        Playerlv3 boy = Person("PlayerBoy", new Vector3(0f, 0f, 0f));
+        Playerlv3 girl = Person("PlayerGirl", new Vector3(-6f, 0f, 0f));
+        GameObject messenger = Root("Messenger", typeof(Animator), typeof(AudioSource), typeof(Messenger));
+        messenger.GetComponent<Animator>().enabled = false;
+        Child(messenger, "Sound", typeof(AudioSource));
+        Story2 story = Root("Story2", typeof(Story2)).GetComponent<Story2>();
+        story.playerBoy = boy.gameObject;
+        story.playerGirl = girl.gameObject;
+        story.mtGirl = new Material("Girl");
+        story.effctLove = Root("EffctLove");
+        story.effctLhate = Hidden(Root("EffctHate"));
+        story.effctKhing = Hidden(Root("EffctKhing"));
+        story.tagetStand = Root("TagetStand").transform;
+        story.tagetStand.position = new Vector3(-2f, 0f, 0f);
+        story.hand = boy.amin.transform.Find("RightHand");
+        story.gun = Off("Gun");
+        GameObject rocket = Child(story.gun, "Rocket");
+        Tnt(rocket).GetComponent<BoxCollider2D>().enabled = false;
+        Hidden(Child(rocket, "Fire"));
+        Child(story.gun, "Grip");
+        Child(story.gun, "Trigger");
+        story.nhager = Root("Nhager");
+        Hidden(Child(story.nhager, "Ruin"));
+        Child(story.nhager, "House");
+        Marker(boy.transform);
+        Marker(girl.transform);
+    }
+
+    // Story level 3 (Story3): a boy and his girl on a bike, a rich man in a car; she leaves with the car,
+    // the boy drops a brick on the road, and the car crashes on its way back.
+    static void StoryLv3()
+    {
+        Playerlv3 boy = Person("PlayerBoy", new Vector3(-8f, 0f, 0f));
+        Playerlv3 boyCar = Person("PlayerBoyCar", new Vector3(8f, 0f, 0f));
+        Playerlv3 girl = Person("PlayerGirl", new Vector3(-1f, 0f, 0f));
+        Story3 story = Root("Story3", typeof(Story3)).GetComponent<Story3>();
+        story.playerBoy = boy.gameObject;
+        story.playerBoyCar = boyCar.gameObject;
+        story.playerGirl = girl.gameObject;
+        story.mtGirl = new Material("Girl");
+        story.byke = Root("Byke");
+        story.byke.transform.position = boy.transform.position;
+        Child(story.byke, "Body", typeof(Rigidbody2D));
+        story.car = Root("Car", typeof(AudioSource));
+        story.car.transform.position = boyCar.transform.position;
+        Child(story.car, "Body", typeof(Rigidbody2D), typeof(AudioSource));
+        story.tagetByke = Root("TagetByke").transform;
+        story.tagetByke.position = new Vector3(-2f, 0f, 0f);
+        story.tagetCar = Root("TagetCar").transform;
+        story.tagetCar.position = new Vector3(2f, 0f, 0f);
+        story.sky = Root("Sky");
+        story.rain = Root("Rain");
+        story.sound = Root("Sound");
+        story.cau = Root("Cau");
+        Child(story.cau, "Brick", typeof(BoxCollider2D)).GetComponent<BoxCollider2D>().enabled = false;
+        story.box = Root("Box");
+        Marker(boy.transform);
+        Marker(boyCar.transform);
+        Marker(girl.transform);
+    }
+
+    // Story level 4 (Story4): a boy on the toilet, a runner who finds it taken and blows it up.
+    static void StoryLv4()
+    {
+        Playerlv3 wcBoy = Person("WcBoy", new Vector3(1f, 0f, 0f));
+        Playerlv3 runner = Person("WcBoyTuc", new Vector3(-6f, 0f, 0f));
+        Story4 story = Root("Story4", typeof(Story4)).GetComponent<Story4>();
+        story.wcBoy = wcBoy.gameObject;
+        story.wcBoyTuc = runner.gameObject;
+        story.checkRun = Root("CheckRun").transform;
+        story.fart = Off("Fart");
+        story.bom = Off("Bom");
+        story.bom.transform.position = wcBoy.transform.position;
+        Tnt(Child(story.bom, "TNT"));
+        story.WC = Root("WC").transform;
+        Child(story.WC.gameObject, "Door");
+        Child(story.WC.gameObject, "Roof");
+        story.sound = Root("Sound");
+        Marker(wcBoy.transform);
+        Marker(runner.transform);
+    }
+
+    // Story level 7 (Story7): a TNT crate with Enamy beside it and Player away from it.
+    static void StoryLv7()
+    {
+        Playerlv3 enamy = Person("Enamy", new Vector3(1f, 0f, 0f));
+        Playerlv3 player = Person("Player", new Vector3(-5f, 0f, 0f));
+        Root("Story7", typeof(Story7)).GetComponent<Story7>().tnt = Tnt(Root("TNT"));
+        Marker(enamy.transform);
+        Marker(player.transform);
+    }
+
+    // Story levels 5, 36 and 47 to 50: Enamy, the character the level's script kills, and Player.
+    static void Victim<T>(Action<T, Playerlv3> setEnamy) where T : MonoBehaviour
+    {
+        Playerlv3 enamy = Person("Enamy", new Vector3(2f, 0f, 0f));
+        Playerlv3 player = Person("Player", new Vector3(-2f, 0f, 0f));
+        setEnamy(Root(typeof(T).Name, typeof(T)).GetComponent<T>(), enamy);
+        Marker(enamy.transform);
+        Marker(player.transform);
+    }
+
+    // A character as the story scenes hold them: the model turned to face the camera.
+    static Playerlv3 Person(string name, Vector3 position)
+    {
+        Playerlv3 p = Character(name, position);
+        p.amin.transform.localEulerAngles = new Vector3(0f, 180f, 0f);
+        return p;
+    }
+
+    // An object the scene holds inactive until a script shows it.
+    static GameObject Off(string name)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+
+    internal static TNT Tnt(GameObject go)
+    {
+        foreach (Type t in new[] { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(CircleCollider2D), typeof(AudioSource), typeof(TNT) })
+            go.AddComponent(t);
+        CircleCollider2D area = go.GetComponent<CircleCollider2D>();
+        area.isTrigger = true;
+        area.enabled = false;
+        area.radius = 2f;
+        if (!boom) boom = Host.Asset("Boom");
+        TNT tnt = go.GetComponent<TNT>();
+        tnt.Boom = boom;
+        return tnt;
+    }
+
+    internal static void Blast(string path)
+    {
+        GameObject tnt = GameObject.Find(path);
+        if (!tnt || !tnt.GetComponent<CircleCollider2D>().enabled) return;
+        foreach (GameObject p in GameObject.FindGameObjectsWithTag("Player"))
+        {
+            Collider2D body = p.GetComponent<Collider2D>();
+            if (body && body.enabled && Vector2.Distance(p.transform.position, tnt.transform.position) <= tnt.GetComponent<CircleCollider2D>().radius && done.Add(p))
+                tnt.SendMessage("OnTriggerEnter2D", body);
+        }
+    }
+
+    internal static void Walk(string path, params string[] clips)
+    {
+        GameObject go = GameObject.Find(path);
+        if (!go) return;
+        Animator amin = go.GetComponent<Playerlv3>().amin;
+        if (amin.triggersSet.Count == 0 || Array.IndexOf(clips, amin.triggersSet[amin.triggersSet.Count - 1]) < 0) return;
+        amin.transform.position += new Vector3(amin.transform.forward.x * 4f * Time.deltaTime, 0f, 0f);
+    }
+
+    // A body goes by its velocity; held by FreezeAll it stops, as the physics solver holds it.
+    static void Drive(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (!go) return;
+        Rigidbody2D rb = go.GetComponent<Rigidbody2D>();
+        if (rb.constraints == RigidbodyConstraints2D.FreezeAll) rb.velocity = Vector2.zero;
+        go.transform.position += (Vector3)(rb.velocity * Time.deltaTime);
     }
 }

@@ -16,6 +16,7 @@ public class ManagerTroll1 : MonoBehaviour
     void Awake()
     {
         instance = this;
+        isPlay = false;
     }
    
     public void StartGame(int scr)

@@ -33,7 +33,7 @@ public abstract class LevelTest : GameTest
     protected static Uimanager PlayPicking(string name)
     {
         Uimanager ui = Uimanager.instance;
-        Assert.True(Host.RunUntil(() => ui.isChoose, 5f));
+        Assert.True(LevelPlay.RunIntro());
         Choice(name).OnMouseChoose();
         ui.OnClickStart();
         Assert.True(LevelPlay.RunScenario());

@@ -1,0 +1,117 @@
+// Troll levels 1 to 5 with every scenario Managerlv draws for them, and the story levels that reuse
+// their managers with a fixed scenario: the level opens as the menu leaves it, the pick, Play, the
+// scenario with the host's part (TrollLevelsA), the first death and the result.
+using UnityEngine;
+using Xunit;
+
+public class TrollLevelsATests : LevelTest
+{
+    // Opens the level (troll: the scenario set as if drawn), picks, plays, and checks the first death
+    // and the panel: won when the pick died first, else lost.
+    static Uimanager Check(string scene, int script, string pick, string dies)
+    {
+        bool troll = scene.StartsWith("Troll");
+        Open(scene, troll ? 3 : 1);
+        if (troll) Managerlv.instance.script = script;
+        Uimanager ui = PlayPicking(pick);
+        Assert.Same(GameObject.Find(dies), ui.dieObject);
+        Assert.True(Shown(ui.panelResult, pick == dies ? 0 : 1));
+        Assert.Empty(Host.Errors);
+        return ui;
+    }
+
+    [Theory]
+    [InlineData(1, "PlayerIdie")] // the shot
+    [InlineData(2, "PlayerIdie")] // runs off the falling balance into the pit
+    [InlineData(3, "PlayerIdie")] // dodges three shots, not the fourth
+    [InlineData(4, "PlayerShoot")] // runs down and kicks the gunman
+    public void T1_ManagerTroll1(int script, string dies)
+    {
+        Check("TrollLv1", script, "PlayerIdie", dies);
+        if (script == 3) Assert.Equal(4, PlayerShoot.instance.checkCount);
+        if (script == 4) Assert.Equal(new Vector2(3f, 3f), PlayerShoot.instance.GetComponent<Rigidbody2D>().velocity);
+    }
+
+    [Theory]
+    [InlineData(1, "Gunman")] // his gun, kicked away, falls on him
+    [InlineData(2, "PlayerNogun")] // shot
+    [InlineData(3, "Gunman")] // the man takes his gun and shoots
+    [InlineData(4, "PlayerNogun")] // ducks both shots, hit by the thrown gun
+    public void T2_ManagerTroll2(int script, string dies)
+    {
+        Check("TrollLv2", script, "Gunman", dies);
+        if (script == 2) Assert.NotNull(GameObject.Find("bapbenh").GetComponent<Rigidbody2D>());
+        if (script == 3) Assert.True(PlayerNogun.instance.gunActtack.activeSelf);
+        if (script == 4) Assert.Contains("walk", GetGun.instance.GetComponent<Enamy>().amin.triggersSet);
+    }
+
+    [Theory]
+    [InlineData(1, "Player2")] // the pushed ball rolls down
+    [InlineData(2, "Player")] // too slow, rolls back
+    [InlineData(3, "Player")] // stopped by the box, rolls back
+    [InlineData(4, "Player2")] // kicked
+    public void T3_ManagerTroll3(int script, string dies)
+    {
+        Check("TrollLv3", script, "Player2", dies);
+        Assert.Equal(script == 3, ManagerTroll3.instance.boxOnScript3.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(1, "Sitter")]
+    [InlineData(2, "Sitter")]
+    [InlineData(3, "Player")] // bounces back off the heavy Ball2
+    [InlineData(4, "Sitter")] // the fire box throws Ball2 left
+    [InlineData(5, "Player")] // and right
+    public void T4_ManagerTroll4(int script, string dies)
+    {
+        Check("TrollLv4", script, "Player", dies);
+    }
+
+    [Theory]
+    [InlineData(1, "Player2")] // the free ball rolls on
+    [InlineData(2, "Player")] // the slowed one rolls back
+    [InlineData(3, "Player2")] // the wheel kicks Ball2 onto him
+    [InlineData(4, "Player")] // he jumps it and it comes back
+    [InlineData(5, "Player")] // thrown up past the wheel
+    public void T5_ManagerTroll5(int script, string dies)
+    {
+        Check("TrollLv5", script, "Player2", dies);
+    }
+
+    // Story levels reusing a troll manager with a fixed scenario; the pick loses where it is not the
+    // one who dies.
+    [Theory]
+    [InlineData("StoryLv21", "PlayerNogun", "Gunman")]
+    [InlineData("StoryLv23", "PlayerIdie", "PlayerIdie")]
+    [InlineData("StoryLv26", "Player2", "Player2")]
+    [InlineData("StoryLv27", "Player", "Sitter")]
+    [InlineData("StoryLv28", "Player", "Player2")]
+    [InlineData("StoryLv34", "Sitter", "Sitter")]
+    [InlineData("StoryLv35", "Sitter", "Sitter")]
+    public void T6_StoryLevelsReusingTrollManagers(string scene, string pick, string dies)
+    {
+        Check(scene, 0, pick, dies);
+    }
+
+    // ManagerTroll4 poses its props after 0.2 s by the drawn scenario, except for levels 34 and 35.
+    [Fact]
+    public void T7_ManagerTroll4PosesBallAndSitterByScenarioAndLevel()
+    {
+        Open("TrollLv4", 3);
+        Managerlv.instance.script = 5;
+        Host.Run(0.3f);
+        Assert.Equal(35f, ManagerTroll4.instance.ball.transform.GetChild(0).localEulerAngles.z, 3);
+        Assert.Equal(-5.3f, GameObject.Find("Sitter").transform.position.x, 3);
+        Assert.Contains("sit", ManagerTroll4.instance.aminsit.triggersSet);
+
+        Open("StoryLv34", 1);
+        Host.Run(0.3f);
+        Assert.DoesNotContain("sit", ManagerTroll4.instance.aminsit.triggersSet);
+        Open("StoryLv35", 1);
+        Managerlv.instance.script = 5;
+        Host.Run(0.3f);
+        Assert.Contains("sit", ManagerTroll4.instance.aminsit.triggersSet);
+        Assert.Equal(0f, ManagerTroll4.instance.ball.transform.GetChild(0).localEulerAngles.z, 3);
+        Assert.Empty(Host.Errors);
+    }
+}
