@@ -1,8 +1,7 @@
 // The host's part for story levels 1 to 5, 7, 36 and 47 to 50: each level's objects, as its scene would hold
-// them (made with LevelScenes' shared makers), and what its clips and physics do once Play is tapped.
-// Levels 2, 3 and 4 need their host part during the intro too (a clip's event, bodies driven by their
-// velocity, a walk): their scenario steps go by what the scene shows, so the same step serves the intro
-// (RunIntro).
+// them (made with LevelScenes' shared makers), and what its clips and physics do in the intro and once
+// Play is tapped. Levels 2, 3 and 4 need their host part during the intro too (a clip's event, bodies
+// driven by their velocity, a walk): their steps go by what the scene shows, so one step serves both.
 //
 // Shared, for every group (internal):
 //   TNT  Tnt(go)        makes go a TNT crate: sprite, box collider, the blast's circle trigger (off, radius 2),
@@ -73,18 +72,6 @@ public static class StoryLevelsA
     }
 
     static Action Fresh(Action make) { return () => { done.Clear(); make(); }; }
-
-    // Before Play: runs the level with its host part until its intro opens choosing (false if it never does).
-    public static bool RunIntro(float seconds = 20f)
-    {
-        scenarios.TryGetValue(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name, out Action step);
-        return Host.RunUntil(() =>
-        {
-            if (Uimanager.instance.isChoose) return true;
-            step?.Invoke();
-            return false;
-        }, seconds);
-    }
 
     // Story level 1 (Story1): a dancer by his speaker, a neighbour (PlayerSlip) who brings TNT over.
     static void StoryLv1()

@@ -40,18 +40,6 @@ public static class StoryLevelsC
         foreach (var step in steps) scenarios[step.Key] = step.Value;
     }
 
-    // Runs the open level's intro with its step until choosing opens (false if it never does).
-    public static bool RunIntro(float seconds = 60f)
-    {
-        steps.TryGetValue(SceneManager.GetActiveScene().name, out Action step);
-        return Host.RunUntil(() =>
-        {
-            if (Uimanager.instance.isChoose) return true;
-            step?.Invoke();
-            return false;
-        }, seconds);
-    }
-
     // A clip carries the model along its facing, left or right.
     static void Walk(float pace, params Playerlv3[] characters)
     {

@@ -1,7 +1,10 @@
 // The host's part for story levels 42 to 46 and 51 to 55: each level's objects, as its scene would hold
 // them (made with LevelScenes' shared makers), and what its clips and physics do once Play is tapped.
+// These levels' intros move characters too (a fighter runs until it is close enough...): the same
+// per-frame step does it from the scene's load until choosing opens.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using static LevelPlay;
 using static LevelScenes;
@@ -10,5 +13,296 @@ public static class StoryLevelsD
 {
     public static void Register(Dictionary<string, Action> levels, Dictionary<string, Action> scenarios)
     {
+        levels["StoryLv42"] = StoryLv42;
+        // Story42: once the ropes are cut, the ball drops on the first rope puller.
+        scenarios["StoryLv42"] = () =>
+        {
+            if (!Story42.instance.rop1.ropeSwing[0].activeSelf) Hit(Story42.instance.ball, "PlayerRope");
+        };
+        levels["StoryLv43"] = StoryLv43;
+        scenarios["StoryLv43"] = () =>
+        {
+            Story43 s = Story43.instance;
+            Walk(new[] { s.black0, s.blue0, s.black, s.blue, s.blue1 }.Concat(s.blackList).Concat(s.blueList).Concat(s.blackList1));
+        };
+        levels["StoryLv44"] = StoryLv44;
+        // Story44: the first two attackers climb the slope on Blend 2 (2 units a second).
+        scenarios["StoryLv44"] = () =>
+        {
+            Story44 s = Story44.instance;
+            Walk(new[] { s.boyMain, s.boyEnamy, s.enamy3 });
+            foreach (Playerlv3 p in new[] { s.enamy1, s.enamy2 })
+            {
+                if (p.amin.GetFloat("Blend") == 2f && p.amin.isActiveAndEnabled) p.amin.transform.position += new Vector3(0f, 2f * Time.deltaTime, 0f);
+                else Walk(p);
+            }
+        };
+        levels["StoryLv45"] = StoryLv45;
+        // Story45: the fighters run, the car drives at its body's velocity until it is frozen, the
+        // bullets fly at theirs.
+        scenarios["StoryLv45"] = () =>
+        {
+            Story45 s = Story45.instance;
+            Walk(new[] { s.playerBlack, s.playerBlue, s.playerBlue1, s.playerBlack1, s.playerBlue2 }.Concat(s.quan));
+            Rigidbody2D car = s.xe.GetComponent<Rigidbody2D>();
+            if (car.constraints != RigidbodyConstraints2D.FreezeAll) Drive(car);
+            foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet")) Drive(b.GetComponent<Rigidbody2D>());
+        };
+        levels["StoryLv46"] = StoryLv46;
+        scenarios["StoryLv46"] = () =>
+        {
+            Story46 s = Story46.instance;
+            Walk(new[] { s.black0, s.blue0, s.black, s.blue }.Concat(s.blackList).Concat(s.blueList).Concat(s.blackList1));
+        };
+        levels["StoryLv51"] = StoryLv51;
+        scenarios["StoryLv51"] = () => Walk(Story51.instance.zb.Concat(new[] { Story51.instance.playerUp, Story51.instance.playerDown }));
+        // Story52 (levels 52 to 55): the light object above a player lands on the one who shows
+        // "het" (fright) first.
+        for (int lv = 52; lv <= 55; lv++)
+        {
+            levels["StoryLv" + lv] = StoryLv52;
+            scenarios["StoryLv" + lv] = () =>
+            {
+                Story52 s = Story52.instance;
+                if (Frightened(s.playerLeft)) Hit(s.taLeft, "PlayerLeft");
+                if (Frightened(s.playerRight)) Hit(s.taRight, "PlayerRight");
+            };
+        }
+    }
+
+    // A clip that carries its character: while the animator plays a run or a walk (its last trigger),
+    // the model moves the way it faces (4 or 1.5 units a second).
+    static void Walk(IEnumerable<Playerlv3> players)
+    {
+        foreach (Playerlv3 p in players) Walk(p);
+    }
+    static void Walk(Playerlv3 p)
+    {
+        if (!p || !p.amin.isActiveAndEnabled || p.amin.triggersSet.Count == 0) return;
+        string clip = p.amin.triggersSet[p.amin.triggersSet.Count - 1];
+        if (clip != "run" && clip != "walking") return;
+        p.amin.transform.position += new Vector3(p.amin.transform.forward.x * (clip == "run" ? 4f : 1.5f) * Time.deltaTime, 0f, 0f);
+    }
+
+    // A body moves at its velocity.
+    static void Drive(Rigidbody2D body)
+    {
+        body.transform.position += (Vector3)body.velocity * Time.deltaTime;
+    }
+
+    static bool Frightened(Playerlv3 p)
+    {
+        return p.icon && p.icon.transform.GetChild(0).Find("het").gameObject.activeSelf;
+    }
+
+    // An empty point the scripts compare positions against.
+    static Transform Point(string name, float x, float y = 0f)
+    {
+        Transform t = Root(name).transform;
+        t.position = new Vector3(x, y, 0f);
+        return t;
+    }
+
+    // A character with the sound of its hit (the fighters play it).
+    static Playerlv3 Fighter(string name, float x, float y = 0f)
+    {
+        Playerlv3 p = Character(name, new Vector3(x, y, 0f));
+        p.gameObject.AddComponent<AudioSource>();
+        return p;
+    }
+
+    // A held-inactive army of fighters standing at x.
+    static Transform Army(string name, float x, int count)
+    {
+        Transform army = Hidden(Root(name)).transform;
+        for (int i = 0; i < count; i++) Fighter(name + i, x + i).transform.SetParent(army, true);
+        return army;
+    }
+
+    // A bat: 0 the handle, its 0 the head that flies off.
+    static GameObject Bat(string name)
+    {
+        GameObject bat = Root(name);
+        Child(Child(bat, "Handle"), "Head");
+        return bat;
+    }
+
+    // Story42: two rope pullers; KichBan cuts both ropes (three hinged segments and a line each).
+    static void StoryLv42()
+    {
+        Story42 story = Root("Story42", typeof(Story42)).GetComponent<Story42>();
+        story.playerRope = Character("PlayerRope", new Vector3(-3f, 0f, 0f)).gameObject;
+        story.playerRope1 = Character("PlayerRope1", new Vector3(3f, 0f, 0f));
+        story.ball = Root("Ball", typeof(Rigidbody2D), typeof(CircleCollider2D));
+        story.ball.tag = "ball";
+        story.ball.transform.position = new Vector3(-3f, 5f, 0f);
+        story.rop1 = RopeOf("Rope1", story.playerRope.transform);
+        story.rop2 = RopeOf("Rope2", story.playerRope1.transform);
+        Marker(story.playerRope.transform);
+        Marker(story.playerRope1.transform);
+    }
+
+    static Rope RopeOf(string name, Transform puller)
+    {
+        Rope rope = Root(name, typeof(LineRenderer), typeof(Rope)).GetComponent<Rope>();
+        rope.line = rope.GetComponent<LineRenderer>();
+        rope.tagetLeft = puller;
+        for (int i = 0; i < 3; i++) Child(rope.gameObject, "Segment" + i, typeof(Rigidbody2D), typeof(HingeJoint2D));
+        return rope;
+    }
+
+    // Story43: a duel (Black0 and Blue0 run at each other), two armies brawl, then Black, Blue and
+    // Blue1 face off; Play: Blue falls, then Black, and a last crowd runs past.
+    static void StoryLv43()
+    {
+        Story43 story = Root("Story43", typeof(Story43)).GetComponent<Story43>();
+        story.mtBlue = new Material("Blue");
+        story.black0 = Fighter("Black0", -8f);
+        story.blue0 = Fighter("Blue0", 8f);
+        story.black = Fighter("Black", -6f);
+        story.blue = Fighter("Blue", 4f);
+        story.blue1 = Fighter("Blue1", 6f);
+        story.tagetActtack = Point("TagetActtack", 0f);
+        story.blackPost = Army("BlackPost", -5f, 2);
+        story.bluePost = Army("BluePost", 4f, 2);
+        story.blackPost1 = Army("BlackPost1", -12f, 2);
+        story.postTaget = Point("PostTaget", 12f);
+        story.postBack = Point("PostBack", -12f);
+        foreach (Playerlv3 p in new[] { story.black, story.blue, story.blue1 }) Marker(p.transform);
+    }
+
+    // Story44: boyEnamy walks in with three attackers; each attacker runs to the slope, climbs to
+    // boyMain and is kicked down, until boyMain walks to the edge; Play: enamy3 sneaks up behind him.
+    static void StoryLv44()
+    {
+        Story44 story = Root("Story44", typeof(Story44)).GetComponent<Story44>();
+        story.mtBlue = new Material("Blue");
+        story.boyMain = Fighter("BoyMain", -6f, 2f);
+        story.boyEnamy = Fighter("BoyEnamy", 6f);
+        story.enamy1 = Fighter("Enamy1", 8f);
+        story.enamy2 = Fighter("Enamy2", 9f);
+        story.enamy3 = Fighter("Enamy3", 10f);
+        story.enamy4 = Fighter("Enamy4", 11f);
+        story.tagetStopWalk = Point("TagetStopWalk", 2f);
+        story.tagetRunUp = Point("TagetRunUp", -3f);
+        story.tagetFight = Point("TagetFight", -5f, 1.5f);
+        foreach (Playerlv3 p in new[] { story.boyMain, story.boyEnamy, story.enamy3 }) Marker(p.transform);
+    }
+
+    // Story45: a street fight, a gunman, a car and soldiers, then a tank; Play: the tank shells the
+    // car and its driver (playerBlue3).
+    static void StoryLv45()
+    {
+        Story45 story = Root("Story45", typeof(Story45)).GetComponent<Story45>();
+        story.mt = new Material("Blue");
+        story.playerBlack = Fighter("PlayerBlack", -10f);
+        story.playerBlue = Fighter("PlayerBlue", 0f);
+        story.playerBlue1 = Fighter("PlayerBlue1", 4f);
+        story.playerBlack1 = Fighter("PlayerBlack1", -20f);
+        story.playerBlue2 = Fighter("PlayerBlue2", 8f);
+        story.playerBlue3 = Fighter("PlayerBlue3", 15f);
+        story.playerBlack2 = Fighter("PlayerBlack2", -18f);
+        story.bat = Root("Bat");
+        story.ax = Root("Ax");
+        story.gun = Gun("Gun");
+        story.gunXe = Gun("GunXe");
+        story.xe = Root("Xe", typeof(Rigidbody2D));
+        story.xe.transform.position = new Vector3(15f, 0f, 0f);
+        story.xeBox = Hidden(Root("XeBox"));
+        story.bullet = Bullet();
+        story.tank = Root("Tank");
+        story.tank.transform.position = new Vector3(-18f, 0f, 0f);
+        GameObject barrel = Child(Child(story.tank, "Turret"), "Barrel");
+        Hidden(Child(barrel, "Shell0"));
+        GameObject shell = Hidden(Child(barrel, "Shell1", typeof(BoxCollider2D), typeof(CircleCollider2D), typeof(AudioSource), typeof(SpriteRenderer), typeof(TNT)));
+        shell.GetComponent<TNT>().Boom = Hidden(Root("Boom"));
+        Hidden(Child(barrel, "Flash0"));
+        Hidden(Child(barrel, "Flash1"));
+        story.stopXe = Point("StopXe", 5f);
+        story.stopQuan = Point("StopQuan", -12f);
+        story.stopTank = Point("StopTank", -15f);
+        story.quannn = Army("Quannn", -15f, 2);
+        Marker(story.playerBlue3.transform);
+        Marker(story.playerBlack2.transform);
+    }
+
+    // A gun: 0 its barrel, whose 0 is the muzzle.
+    static GameObject Gun(string name)
+    {
+        GameObject gun = Root(name);
+        Child(Child(gun, "Barrel"), "Muzzle");
+        return gun;
+    }
+
+    // Story46: as Story43 with bats: a duel, two armies with bats, then Black and Blue face off;
+    // Play: Blue jumps in and is kicked down.
+    static void StoryLv46()
+    {
+        Story46 story = Root("Story46", typeof(Story46)).GetComponent<Story46>();
+        story.mtBlue = new Material("Blue");
+        story.black0 = Fighter("Black0", -8f);
+        story.blue0 = Fighter("Blue0", 8f);
+        story.black = Fighter("Black", -6f);
+        story.blue = Fighter("Blue", 4f);
+        story.bat = Bat("Bat");
+        story.batblue = Bat("BatBlue");
+        story.batQuan = Bat("BatQuan");
+        story.tagetActtack = Point("TagetActtack", 0f);
+        story.blackPost = Army("BlackPost", -5f, 2);
+        story.bluePost = Army("BluePost", 4f, 2);
+        story.blackPost1 = Army("BlackPost1", -12f, 2);
+        story.postTaget = Point("PostTaget", 12f);
+        story.postBack = Point("PostBack", -12f);
+        Marker(story.black.transform);
+        Marker(story.blue.transform);
+    }
+
+    // Story51: two men wake and walk out (playerDown to checkP), a third sits on the toilet, three
+    // zombies roam between lefT and righT; Play: the zombies run at playerUp.
+    static void StoryLv51()
+    {
+        Story51 story = Root("Story51", typeof(Story51)).GetComponent<Story51>();
+        story.playerUp = Fighter("PlayerUp", 0f);
+        story.playerDown = Fighter("PlayerDown", -4f);
+        story.playerWC = Fighter("PlayerWC", -8f);
+        for (int i = 0; i < 3; i++) story.zb.Add(Fighter("Zombie" + i, 8f + 2f * i));
+        story.checkP = Point("CheckP", 0f);
+        story.lefT = Point("LefT", 6f);
+        story.righT = Point("RighT", 14f);
+        story.mtZombie = new Material("Zombie");
+        story.sound = Root("Sound", typeof(AudioSource));
+        story.patical = Hidden(Root("Patical"));
+        story.tagetdorup = Door("DoorUp");
+        story.tagetdordow = Door("DoorDown");
+        foreach (Playerlv3 p in new[] { story.playerUp, story.playerDown, story.playerWC }) Marker(p.transform);
+    }
+
+    // A door: 0 closed, 1 open.
+    static Transform Door(string name)
+    {
+        GameObject door = Root(name);
+        Child(door, "Closed");
+        Hidden(Child(door, "Open"));
+        return door.transform;
+    }
+
+    // Story52 (levels 52 to 55): two players stand under two light objects that drop after Play.
+    static void StoryLv52()
+    {
+        Story52 story = Root("Story52", typeof(Story52)).GetComponent<Story52>();
+        story.playerLeft = Fighter("PlayerLeft", -3f);
+        story.playerRight = Fighter("PlayerRight", 3f);
+        story.taLeft = Falling("TaLeft", -3f);
+        story.taRight = Falling("TaRight", 3f);
+        Marker(story.playerLeft.transform);
+        Marker(story.playerRight.transform);
+    }
+
+    static GameObject Falling(string name, float x)
+    {
+        GameObject go = Root(name, typeof(Rigidbody2D), typeof(BoxCollider2D));
+        go.tag = "ball";
+        go.transform.position = new Vector3(x, 6f, 0f);
+        return go;
     }
 }

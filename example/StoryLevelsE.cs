@@ -1,7 +1,6 @@
 // The host's part for story levels 56 to 60: each level's objects, as its scene would hold
 // them (made with LevelScenes' shared makers), and what its clips and physics do once Play is tapped.
-// Levels 57, 58 and 60 also need their clips and physics in the intro, before choosing opens:
-// RunIntro runs a level's step until then (LevelPlay runs it only after Play).
+// Levels 57, 58 and 60 also need their clips and physics in the intro, before choosing opens.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,19 +29,6 @@ public static class StoryLevelsE
             {
                 foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet")) Drive(b.GetComponent<Rigidbody2D>());
             };
-    }
-
-    // Until choosing opens, does what the level's clips and physics do in its intro (its scenario
-    // step); tells whether choosing opened.
-    public static bool RunIntro(float seconds)
-    {
-        scenarios.TryGetValue(SceneManager.GetActiveScene().name, out Action step);
-        return Host.RunUntil(() =>
-        {
-            if (Uimanager.instance.isChoose) return true;
-            step?.Invoke();
-            return false;
-        }, seconds);
     }
 
     // A character walks (2 a second) or runs (4) the way its model faces while that clip plays.

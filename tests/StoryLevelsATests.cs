@@ -5,7 +5,7 @@ using Xunit;
 
 public class StoryLevelsATests : LevelTest
 {
-    static void Intro() { Assert.True(StoryLevelsA.RunIntro()); }
+    static void Intro() { Assert.True(LevelPlay.RunIntro()); }
     static void Result(Uimanager ui, string died, bool won)
     {
         Assert.Equal(died, ui.dieObject.name);

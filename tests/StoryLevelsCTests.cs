@@ -9,7 +9,7 @@ public class StoryLevelsCTests : LevelTest
     static Uimanager Play(string scene, string pick)
     {
         Uimanager ui = Open(scene, 1);
-        Assert.True(StoryLevelsC.RunIntro());
+        Assert.True(LevelPlay.RunIntro());
         Assert.Null(ui.dieObject);
         Choice(pick).OnMouseChoose();
         ui.OnClickStart();

@@ -9,7 +9,7 @@ public class StoryLevelsETests : LevelTest
     // the scenario to the result.
     static Uimanager Pick(string name, float intro, float result = 20f)
     {
-        Assert.True(StoryLevelsE.RunIntro(intro));
+        Assert.True(LevelPlay.RunIntro(intro));
         Choice(name).OnMouseChoose();
         Uimanager.instance.OnClickStart();
         Assert.True(LevelPlay.RunScenario(result));
