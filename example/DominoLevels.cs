@@ -81,8 +81,7 @@ public static class DominoLevels
                 Domino(8, 1);
                 GameObject moto = Root("Moto", typeof(MotoTaget));
                 moto.transform.position = new Vector3(-6f, 3f, 0f);
-                moto.GetComponent<MotoTaget>().taget = Root("MotoSpot").transform;
-                moto.GetComponent<MotoTaget>().taget.position = new Vector3(-3f, 0f, 0f);
+                moto.GetComponent<MotoTaget>().taget = Point("MotoSpot", -3f);
                 Root("Cloud", typeof(MOVE)).GetComponent<MOVE>().speed = 2f;
                 Root("Belt", typeof(MeshRenderer), typeof(ScrollingUVs_PDS));
                 break;
@@ -111,8 +110,8 @@ public static class DominoLevels
                 Zone("BallCheck", typeof(BollCheckOnMain), new Vector3(0f, -0.5f, 0f)).GetComponent<BollCheckOnMain>().playerr = Root("Watcher", typeof(Animator));
                 Playerlv3 walker = Character("Walker", new Vector3(6f, 0f, 0f));
                 BackTaget loop = walker.gameObject.AddComponent<BackTaget>();
-                (loop.postTaget = Root("WalkEnd").transform).position = new Vector3(9f, 0f, 0f);
-                (loop.postBack = Root("WalkStart").transform).position = new Vector3(5f, 0f, 0f);
+                loop.postTaget = Point("WalkEnd", 9f);
+                loop.postBack = Point("WalkStart", 5f);
                 break;
             case 12:
                 Body(Domino(16, cranes), "Phz/aXX16");

@@ -1,7 +1,8 @@
 // The host's part in a level scene that the menu has loaded: it plays the level as a person would
 // (the intro ends, a tap on a character, a tap on Play), does what the level's clips and physics
 // would do once Play is tapped (the scenarios below), prints what the screens show, and goes back to
-// the menu.
+// the menu. The clips' and physics' parts that several groups' steps share are here too (Fly, Hit,
+// Advance, Walk, Drive).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -40,6 +41,58 @@ public static class LevelPlay
         body.transform.position = to.transform.position;
         to.SendMessage("OnCollisionEnter2D", new Collision2D(body));
         body.SendMessage("OnCollisionEnter2D", new Collision2D(to));
+    }
+
+    // A clip's root motion: it carries the character's model along its facing (x), pace units a second.
+    public static void Advance(Playerlv3 p, float pace)
+    {
+        Transform model = p.amin.transform;
+        model.position += new Vector3(model.forward.x * pace * Time.deltaTime, 0f, 0f);
+    }
+
+    // The walk or run clip that carries a character now: its last trigger, "run" or "walking", while its
+    // Animator is on (null for none).
+    public static string Clip(Playerlv3 p)
+    {
+        if (!p || !p.amin.isActiveAndEnabled || p.amin.triggersSet.Count == 0) return null;
+        string last = p.amin.triggersSet[p.amin.triggersSet.Count - 1];
+        return last == "run" || last == "walking" ? last : null;
+    }
+
+    // While a run or walk clip plays (Clip), it carries the character at that clip's pace (run, walking:
+    // units a second; the groups' levels differ): one character, each of several, or the one the scene
+    // holds at a path (none there: nothing).
+    public static void Walk(Playerlv3 p, float run = 4f, float walking = 1.5f)
+    {
+        string clip = Clip(p);
+        if (clip != null) Advance(p, clip == "run" ? run : walking);
+    }
+    public static void Walk(IEnumerable<Playerlv3> characters, float run = 4f, float walking = 1.5f)
+    {
+        foreach (Playerlv3 p in characters) Walk(p, run, walking);
+    }
+    public static void Walk(string path, float run = 4f, float walking = 1.5f)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go) Walk(go.GetComponent<Playerlv3>(), run, walking);
+    }
+
+    // Bodies go by their velocity; one held by FreezeAll stops, as the physics solver holds it (a
+    // body the scene does not hold: nothing).
+    public static void Drive(params Rigidbody2D[] bodies)
+    {
+        foreach (Rigidbody2D body in bodies)
+        {
+            if (!body) continue;
+            if (body.constraints == RigidbodyConstraints2D.FreezeAll) body.velocity = Vector2.zero;
+            body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+        }
+    }
+    // The body (child 0's Rigidbody2D) of the vehicle the scene holds at that path (none: null).
+    public static Rigidbody2D Body(string vehicle)
+    {
+        GameObject go = GameObject.Find(vehicle);
+        return go ? go.transform.GetChild(0).GetComponent<Rigidbody2D>() : null;
     }
 
     // Before Play: runs the level with its host part (what its intro's clips and physics do) until

@@ -11,10 +11,18 @@
 //              GetChild(0).GetChild(0) or the model's Animator (SetPosition, PlayerShoot, PlayerIdie...)
 //   Playerlv3  Character(name, position)        a Playerlv3 figure tagged "Player" (CapsuleCollider2D,
 //              Rigidbody2D; 1 "Post", 2 "Ragdoll2D" with 10 hinged parts), as Playerlv3 reads it
+//   Playerlv3  Fighter(name, x, y)              a Character with the sound of its hits (AudioSource)
 //   Enamy      Enemy(name, position)            an Enamy figure (1 "Head2D", 2 "Ragdoll2D" inactive)
+//   Enamy      Gunman(name, position)           an Enemy holding a gun (GetGun: "Gun" with its "Muzzle",
+//                                               "GunMain" hidden, the bullet prefab), facing left
 //   ChooseEnamy Marker(target)                  the choice marker on a choosable character: the pick
 //                                               and the recorded death (choseUi) go through it
 //   GameObject Bullet()                         the bullet prefab (tag "bullet") that guns Instantiate
+//   GameObject Gun(name)                        a gun: 0 its barrel, whose 0 is the muzzle
+//   Transform  Point(name, x, y)                an empty point the scripts compare positions against
+//   Transform  Door(name, x)                    a door: 0 closed, 1 open (hidden)
+//   GameObject Off(name, components...)         an object the scene holds inactive until a script shows it
+//                                               (not a root: never activated with them)
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -222,6 +230,13 @@ public static class LevelScenes
         return p;
     }
 
+    public static Playerlv3 Fighter(string name, float x, float y = 0f)
+    {
+        Playerlv3 p = Character(name, new Vector3(x, y, 0f));
+        p.gameObject.AddComponent<AudioSource>();
+        return p;
+    }
+
     public static Enamy Enemy(string name, Vector3 position)
     {
         Transform t = Figure(name, position, typeof(CapsuleCollider2D), typeof(Rigidbody2D), typeof(Enamy));
@@ -231,6 +246,21 @@ public static class LevelScenes
         Child(t.gameObject, "Head2D");
         Child(Hidden(Child(t.gameObject, "Ragdoll2D")), "Part0", typeof(Rigidbody2D));
         return e;
+    }
+
+    public static Enamy Gunman(string name, Vector3 position)
+    {
+        Enamy gunman = Enemy(name, position);
+        gunman.amin.transform.localEulerAngles = new Vector3(0f, -90f, 0f);
+        GetGun gun = gunman.gameObject.AddComponent<GetGun>();
+        gun.gun = Child(gunman.amin.gameObject, "Gun");
+        gun.gun.transform.localPosition = new Vector3(0f, 1.2f, 0f);
+        gun.postBullet = Child(gun.gun, "Muzzle").transform;
+        gun.postBullet.localPosition = new Vector3(0f, 0f, 0.6f);
+        gun.gunMain = Hidden(Child(gunman.amin.gameObject, "GunMain"));
+        gun.tagetCheck = gun.gun.transform;
+        gun.bullet = bullet;
+        return gunman;
     }
 
     public static ChooseEnamy Marker(Transform target)
@@ -248,4 +278,34 @@ public static class LevelScenes
     }
 
     public static GameObject Bullet() { return bullet; }
+
+    public static GameObject Gun(string name)
+    {
+        GameObject gun = Root(name);
+        Child(Child(gun, "Barrel"), "Muzzle");
+        return gun;
+    }
+
+    public static Transform Point(string name, float x, float y = 0f)
+    {
+        Transform t = Root(name).transform;
+        t.position = new Vector3(x, y, 0f);
+        return t;
+    }
+
+    public static Transform Door(string name, float x = 0f)
+    {
+        Transform door = Point(name, x);
+        Child(door.gameObject, "Closed");
+        Hidden(Child(door.gameObject, "Open"));
+        return door;
+    }
+
+    public static GameObject Off(string name, params Type[] components)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
 }

@@ -3,13 +3,14 @@
 // Play is tapped. Levels 2, 3 and 4 need their host part during the intro too (a clip's event, bodies
 // driven by their velocity, a walk): their steps go by what the scene shows, so one step serves both.
 //
+// The clips' walks and the driven bodies are LevelPlay's (Walk, Drive); in these levels the walk clip
+// carries a character 4 units a second, as the run clip does.
+//
 // Shared, for every group (internal):
 //   TNT  Tnt(go)        makes go a TNT crate: sprite, box collider, the blast's circle trigger (off, radius 2),
 //                       sound, and the blast prefab Boom
 //   void Blast(path)    while that crate's blast trigger is on, each Player whose collider is on and stands
 //                       within its radius gets the trigger (once)
-//   void Walk(path, clips...) while a character's last trigger is one of the clips, its model walks along
-//                       its facing, as the clip's root motion carries it
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -28,7 +29,7 @@ public static class StoryLevelsA
         // Story1: the neighbour runs the TNT over to the dancer and walks back; it blows under the dancer.
         scenarios["StoryLv1"] = () =>
             {
-                Walk("PlayerSlip", "run");
+                Walk("PlayerSlip");
                 Blast("Tnt/TNT");
             };
         levels["StoryLv2"] = Fresh(StoryLv2);
@@ -38,7 +39,7 @@ public static class StoryLevelsA
             {
                 if (Messenger.instance && Messenger.instance.GetComponent<Animator>().enabled && done.Add(Messenger.instance))
                     Messenger.instance.SendMessage("MessenderOn1");
-                Walk("PlayerBoy", "walking");
+                Walk("PlayerBoy", walking: 4f);
                 GameObject rocket = GameObject.Find("Rocket");
                 if (rocket && rocket.GetComponent<GunVacVai>() && rocket.transform.position == GameObject.Find("PlayerGirl").transform.position)
                     Hit(rocket, "PlayerGirl");
@@ -48,16 +49,15 @@ public static class StoryLevelsA
         // Story3: bike and car go by their velocity, the girl walks to the car, the boy to the road.
         scenarios["StoryLv3"] = () =>
             {
-                Drive("Byke/Body");
-                Drive("Car/Body");
-                Walk("PlayerGirl", "walking");
-                Walk("PlayerBoy", "walking");
+                Drive(Body("Byke"), Body("Car"));
+                Walk("PlayerGirl", walking: 4f);
+                Walk("PlayerBoy", walking: 4f);
             };
         levels["StoryLv4"] = Fresh(StoryLv4);
         // Story4: the runner runs to the toilet, later walks away and blows it up.
         scenarios["StoryLv4"] = () =>
             {
-                Walk("WcBoyTuc", "run", "walking");
+                Walk("WcBoyTuc", walking: 4f);
                 Blast("Bom/TNT");
             };
         levels["StoryLv5"] = Fresh(() => Victim<Story5>((s, p) => s.enamy = p));
@@ -109,10 +109,9 @@ public static class StoryLevelsA
         story.playerGirl = girl.gameObject;
         story.mtGirl = new Material("Girl");
         story.effctLove = Root("EffctLove");
-        story.effctLhate = Hidden(Root("EffctHate"));
-        story.effctKhing = Hidden(Root("EffctKhing"));
-        story.tagetStand = Root("TagetStand").transform;
-        story.tagetStand.position = new Vector3(-2f, 0f, 0f);
+        story.effctLhate = Off("EffctHate");
+        story.effctKhing = Off("EffctKhing");
+        story.tagetStand = Point("TagetStand", -2f);
         story.hand = boy.amin.transform.Find("RightHand");
         story.gun = Off("Gun");
         GameObject rocket = Child(story.gun, "Rocket");
@@ -145,10 +144,8 @@ public static class StoryLevelsA
         story.car = Root("Car", typeof(AudioSource));
         story.car.transform.position = boyCar.transform.position;
         Child(story.car, "Body", typeof(Rigidbody2D), typeof(AudioSource));
-        story.tagetByke = Root("TagetByke").transform;
-        story.tagetByke.position = new Vector3(-2f, 0f, 0f);
-        story.tagetCar = Root("TagetCar").transform;
-        story.tagetCar.position = new Vector3(2f, 0f, 0f);
+        story.tagetByke = Point("TagetByke", -2f);
+        story.tagetCar = Point("TagetCar", 2f);
         story.sky = Root("Sky");
         story.rain = Root("Rain");
         story.sound = Root("Sound");
@@ -209,14 +206,6 @@ public static class StoryLevelsA
         return p;
     }
 
-    // An object the scene holds inactive until a script shows it.
-    static GameObject Off(string name)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        return go;
-    }
-
     internal static TNT Tnt(GameObject go)
     {
         foreach (Type t in new[] { typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(CircleCollider2D), typeof(AudioSource), typeof(TNT) })
@@ -241,24 +230,5 @@ public static class StoryLevelsA
             if (body && body.enabled && Vector2.Distance(p.transform.position, tnt.transform.position) <= tnt.GetComponent<CircleCollider2D>().radius && done.Add(p))
                 tnt.SendMessage("OnTriggerEnter2D", body);
         }
-    }
-
-    internal static void Walk(string path, params string[] clips)
-    {
-        GameObject go = GameObject.Find(path);
-        if (!go) return;
-        Animator amin = go.GetComponent<Playerlv3>().amin;
-        if (amin.triggersSet.Count == 0 || Array.IndexOf(clips, amin.triggersSet[amin.triggersSet.Count - 1]) < 0) return;
-        amin.transform.position += new Vector3(amin.transform.forward.x * 4f * Time.deltaTime, 0f, 0f);
-    }
-
-    // A body goes by its velocity; held by FreezeAll it stops, as the physics solver holds it.
-    static void Drive(string path)
-    {
-        GameObject go = GameObject.Find(path);
-        if (!go) return;
-        Rigidbody2D rb = go.GetComponent<Rigidbody2D>();
-        if (rb.constraints == RigidbodyConstraints2D.FreezeAll) rb.velocity = Vector2.zero;
-        go.transform.position += (Vector3)(rb.velocity * Time.deltaTime);
     }
 }

@@ -1,7 +1,9 @@
 // The host's part for story levels 6 and 8 to 16 (and 33, which plays Story14 too): each level's
 // objects, as its scene would hold them (made with LevelScenes' shared makers), and what its clips and
 // physics do once Play is tapped. The walk and run clips that carry the characters in the intros and
-// after Play are stood in for by WalkClip on each walking character's model.
+// after Play are stood in for by WalkClip on each walking character's model, not by LevelPlay's Walk:
+// their intros are run to the choice without the host's steps, and the clips here keep the way they set
+// off, at the Animator's speed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -75,41 +77,9 @@ public static class StoryLevelsB
         return p;
     }
 
-    static Transform Place(string name, float x, float y = 0f)
-    {
-        Transform t = Root(name).transform;
-        t.position = new Vector3(x, y, 0f);
-        return t;
-    }
-
-    // A door: 0 closed, 1 open (hidden).
-    static Transform Door(string name, float x)
-    {
-        Transform door = Place(name, x);
-        Child(door.gameObject, "Closed");
-        Hidden(Child(door.gameObject, "Open"));
-        return door;
-    }
-
-    // An Enamy holding a gun (GetGun) that shoots the bullet prefab from its muzzle, facing left.
-    static Enamy Gunman(string name, Vector3 position)
-    {
-        Enamy gunman = Enemy(name, position);
-        gunman.transform.GetChild(0).localEulerAngles = new Vector3(0f, -90f, 0f);
-        GetGun gun = gunman.gameObject.AddComponent<GetGun>();
-        gun.gun = Child(gunman.amin.gameObject, "Gun");
-        gun.gun.transform.localPosition = new Vector3(0f, 1.2f, 0f);
-        gun.postBullet = Child(gun.gun, "Muzzle").transform;
-        gun.postBullet.localPosition = new Vector3(0f, 0f, 0.6f);
-        gun.gunMain = Hidden(Child(gunman.amin.gameObject, "GunMain"));
-        gun.tagetCheck = gun.gun.transform;
-        gun.bullet = bullet;
-        return gunman;
-    }
-
     static Transform Wall(float x, float y)
     {
-        Transform wall = Place("Wall", x, y);
+        Transform wall = Point("Wall", x, y);
         wall.gameObject.AddComponent<BoxCollider2D>();
         wall.gameObject.tag = "wall";
         return wall;
@@ -128,7 +98,7 @@ public static class StoryLevelsB
         story.wcBoyTuc = tuc.gameObject;
         story.mt = new Material("Wc");
         story.paticcalFart = fart;
-        story.postFart = Place("PostFart", -1.5f);
+        story.postFart = Point("PostFart", -1.5f);
         Marker(boy.transform);
         Marker(tuc.transform);
     }
@@ -144,10 +114,10 @@ public static class StoryLevelsB
         story.girld2 = Walker("Girl2", -9.6f).gameObject;
         story.loveEffct1 = Hidden(Child(story.gameObject, "LoveEffect1"));
         story.loveEffct2 = Hidden(Child(story.gameObject, "LoveEffect2"));
-        story.xeUi = Place("Car", 16f).gameObject;
+        story.xeUi = Point("Car", 16f).gameObject;
         Child(story.xeUi, "Body", typeof(Rigidbody2D)).tag = "ball";
-        story.chekShiDowGhe1 = Place("Bench1", 4f);
-        story.chekShiDowGhe2 = Place("Bench2", -3f);
+        story.chekShiDowGhe1 = Point("Bench1", 4f);
+        story.chekShiDowGhe2 = Point("Bench2", -3f);
         foreach (GameObject lover in new[] { story.boyd1, story.girld1, story.boyd2, story.girld2 }) Marker(lover.transform);
     }
 
@@ -158,7 +128,7 @@ public static class StoryLevelsB
         story.slayerSit = Walker("SlayerSit", 0f).gameObject;
         story.slayerWalk = Walker("SlayerWalk", 7f).gameObject;
         story.slayerIdie = Walker("SlayerIdie", -6f).gameObject;
-        story.chair = Place("Chair", 0f);
+        story.chair = Point("Chair", 0f);
         foreach (GameObject p in new[] { story.slayerSit, story.slayerWalk, story.slayerIdie }) Marker(p.transform);
     }
 
@@ -173,10 +143,10 @@ public static class StoryLevelsB
         story.lap = Prop("Lap");
         story.ghe = Prop("Ghe");
         story.ban = Prop("Ban");
-        story.posghecuasmokeboy = Place("SmokerChair", 3f);
+        story.posghecuasmokeboy = Point("SmokerChair", 3f);
         for (int i = 0; i < 2; i++) Child(story.posghecuasmokeboy.gameObject, "Piece" + i, typeof(PolygonCollider2D)).GetComponent<PolygonCollider2D>().enabled = false;
-        story.smoke = Place("Smoke", 3f, 1f);
-        story.tagetSmoke = Place("Mouth", 3f, 1.2f);
+        story.smoke = Point("Smoke", 3f, 1f);
+        story.tagetSmoke = Point("Mouth", 3f, 1.2f);
         story.tagetSmokeHand = smoker.amin.transform.Find("RightHand");
         story.taynem = main.tagetPush;
         Marker(main.transform);
@@ -200,8 +170,8 @@ public static class StoryLevelsB
         story.enamy1 = Walker("Enamy1", 10f);
         story.enamy2 = Walker("Enamy2", 24f);
         story.enamy3 = Gunman("Enamy3", new Vector3(58f, 0f, 0f)).gameObject;
-        story.tagetLeoTuong = Place("LeoTuong", 8f);
-        story.tagetCheck2 = Place("Check2", 42f);
+        story.tagetLeoTuong = Point("LeoTuong", 8f);
+        story.tagetCheck2 = Point("Check2", 42f);
         Wall(38f, 1f);
         Marker(story.enamyMain.transform);
         Marker(story.enamy3.transform);
@@ -218,8 +188,8 @@ public static class StoryLevelsB
         Child(story.doorGirl.GetChild(0).gameObject, "Top");
         Child(story.doorGirl.GetChild(0).gameObject, "Bottom");
         story.doorBoy = Door("DoorBoy", 5f);
-        story.bcGirl = Place("BcGirl", -3f);
-        story.bcBoy = Place("BcBoy", 3f);
+        story.bcGirl = Point("BcGirl", -3f);
+        story.bcBoy = Point("BcBoy", 3f);
         story.sound = Root("Sound");
         foreach (Playerlv3 p in new[] { story.girl, story.boy, story.boyMain }) Marker(p.transform);
     }
@@ -236,9 +206,9 @@ public static class StoryLevelsB
         story.efct = chip;
         story.wood1 = Root("Wood1");
         story.wood2 = Root("Wood2");
-        story.efctP1 = Place("Tree1", -1f, 1f);
-        story.efctP2 = Place("Tree2", 1f, 1f);
-        story.checkDie = Place("CheckDie", 0f, -1.5f);
+        story.efctP1 = Point("Tree1", -1f, 1f);
+        story.efctP2 = Point("Tree2", 1f, 1f);
+        story.checkDie = Point("CheckDie", 0f, -1.5f);
         Marker(story.enamy1.transform);
         Marker(story.enamy2.transform);
     }
@@ -267,16 +237,16 @@ public static class StoryLevelsB
         story.enamyTrom = Walker("Trom", 10f);
         story.enamyGirl = Walker("Girl", 4f);
         story.enamyDuoi = Walker("Duoi", -8f);
-        story.postGhe = Place("Ghe", 0f);
-        story.postRunCheck = Place("RunCheck", 5f);
-        story.postRunCheck1 = Place("RunCheck1", 7f);
-        story.postRunCheck3 = Place("RunCheck3", 9f);
-        story.postRunCheck4 = Place("RunCheck4", 11f);
-        story.postRunCheck5 = Place("RunCheck5", 13f);
-        story.postUpCheck6 = Place("UpCheck6", 14f);
-        story.postDownCheck7 = Place("DownCheck7", 15f);
-        story.postLeoCheck8 = Place("LeoCheck8", 16f);
-        story.postDich = Place("Dich", 18f);
+        story.postGhe = Point("Ghe", 0f);
+        story.postRunCheck = Point("RunCheck", 5f);
+        story.postRunCheck1 = Point("RunCheck1", 7f);
+        story.postRunCheck3 = Point("RunCheck3", 9f);
+        story.postRunCheck4 = Point("RunCheck4", 11f);
+        story.postRunCheck5 = Point("RunCheck5", 13f);
+        story.postUpCheck6 = Point("UpCheck6", 14f);
+        story.postDownCheck7 = Point("DownCheck7", 15f);
+        story.postLeoCheck8 = Point("LeoCheck8", 16f);
+        story.postDich = Point("Dich", 18f);
         story.tui = Root("Tui");
         Child(story.tui, "Bag");
         story.sound = Root("Sound");
@@ -292,9 +262,9 @@ public static class StoryLevelsB
         story.enamyBoy = Walker("Boy", 8f);
         story.tagetdorGirl = Door("DoorGirl", -6f);
         story.tagetdorBoy = Door("DoorBoy", 6f);
-        story.tagetBCGirl = Place("BcGirl", -4f);
-        story.tagetBCBoyl = Place("BcBoy", 4f);
-        story.tagetNem = Place("Nem", -7f);
+        story.tagetBCGirl = Point("BcGirl", -4f);
+        story.tagetBCBoyl = Point("BcBoy", 4f);
+        story.tagetNem = Point("Nem", -7f);
         GameObject box = Root("Box");
         GameObject frame = Child(Child(box, "Lid"), "Frame");
         Child(frame, "Part0");

@@ -40,16 +40,11 @@ public static class StoryLevelsC
         foreach (var step in steps) scenarios[step.Key] = step.Value;
     }
 
-    // A clip carries the model along its facing, left or right.
-    static void Walk(float pace, params Playerlv3[] characters)
-    {
-        foreach (Playerlv3 p in characters) p.amin.transform.position += new Vector3(p.amin.transform.forward.x * pace * Time.deltaTime, 0f, 0f);
-    }
-
-    // At the pace of the clip last triggered (a run, else a walk).
+    // In a stage that waits on a walk, the clip carries the characters (LevelPlay.Advance) at the pace of
+    // the clip last triggered (a run, else a walk).
     static void Go(params Playerlv3[] characters)
     {
-        foreach (Playerlv3 p in characters) Walk(p.amin.triggersSet.LastOrDefault() == "run" ? Running : Walking, p);
+        foreach (Playerlv3 p in characters) Advance(p, p.amin.triggersSet.LastOrDefault() == "run" ? Running : Walking);
     }
 
     static void Climb(Playerlv3 p, float top)
@@ -67,29 +62,12 @@ public static class StoryLevelsC
         hips.transform.position += hips.velocity * Time.deltaTime;
     }
 
-    // A 2D body goes with its velocity (under gravity when thrown), unless frozen.
+    // A 2D body goes with its velocity (LevelPlay.Drive), under gravity when thrown unless frozen.
     static void Move(GameObject body, float gravity = 0f)
     {
         Rigidbody2D rb = body.GetComponent<Rigidbody2D>();
-        if (!rb || rb.constraints == RigidbodyConstraints2D.FreezeAll) return;
-        rb.velocity += new Vector2(0f, -gravity * Time.deltaTime);
-        body.transform.position += (Vector3)(rb.velocity * Time.deltaTime);
-    }
-
-    static Transform Point(string name, float x, float y)
-    {
-        Transform t = Root(name).transform;
-        t.position = new Vector3(x, y, 0f);
-        return t;
-    }
-
-    // An object the scene holds inactive until its script shows it.
-    static GameObject Off(string name, params Type[] components)
-    {
-        var go = new GameObject(name);
-        go.SetActive(false);
-        foreach (Type t in components) go.AddComponent(t);
-        return go;
+        if (rb && rb.constraints != RigidbodyConstraints2D.FreezeAll) rb.velocity += new Vector2(0f, -gravity * Time.deltaTime);
+        Drive(rb);
     }
 
     // A character with the whole ragdoll: ten body3D parts, as OnDieFocore3DTaget(force, 9) reaches.
@@ -163,15 +141,15 @@ public static class StoryLevelsC
         Story18 s = Story18.instance;
         switch (s.check)
         {
-            case 1: case 3: Walk(Running, s.boy[0]); break;
-            case 5: Walk(Running, s.boy[1]); break;
-            case 7: Walk(Running, s.boy[2]); break;
-            case 9: Walk(Running, s.boy[3]); break;
-            case 11: Walk(Running, s.boy[4]); break;
-            case 15: Walk(Running, s.boy[5]); break;
-            case 18: Walk(Running, s.boy[6]); break;
+            case 1: case 3: Advance(s.boy[0], Running); break;
+            case 5: Advance(s.boy[1], Running); break;
+            case 7: Advance(s.boy[2], Running); break;
+            case 9: Advance(s.boy[3], Running); break;
+            case 11: Advance(s.boy[4], Running); break;
+            case 15: Advance(s.boy[5], Running); break;
+            case 18: Advance(s.boy[6], Running); break;
             case 20: Move(s.car.transform.GetChild(0).gameObject); break;
-            case 22: Walk(Running, s.boy[7]); break;
+            case 22: Advance(s.boy[7], Running); break;
         }
     }
 
@@ -226,22 +204,22 @@ public static class StoryLevelsC
         List<Playerlv3> boy = s.boy;
         switch (s.check)
         {
-            case 1: case 3: Walk(Running, boy[0]); break;
+            case 1: case 3: Advance(boy[0], Running); break;
             case 5: Fall(boy[0]); break;
-            case 6: Walk(Running, boy[1]); break;
+            case 6: Advance(boy[1], Running); break;
             case 8: Move(s.xaDu, Gravity); break;
-            case 10: Walk(Running, boy[2]); break;
+            case 10: Advance(boy[2], Running); break;
             case 13: Move(s.xaDonDai, Gravity); break;
-            case 14: case 15: Walk(Running, boy[3]); break;
+            case 14: case 15: Advance(boy[3], Running); break;
             case 16: Fall(boy[3]); break;
-            case 17: Walk(Running, boy[4]); break;
+            case 17: Advance(boy[4], Running); break;
             case 23: Fall(boy[4]); break;
             case 24: Move(s.byke.transform.GetChild(0).gameObject); break;
             case 25: Fall(boy[5]); break;
             case 26: case 27: Move(s.car.transform.GetChild(0).gameObject); break;
-            case 28: Walk(Running, boy[7]); break;
+            case 28: Advance(boy[7], Running); break;
             case 29: Climb(boy[7], s.girlStop.position.y); break;
-            case 32: case 36: Walk(Running, boy[8]); break;
+            case 32: case 36: Advance(boy[8], Running); break;
             case 34: Move(s.rock, Gravity); break;
             case 37: Climb(boy[8], s.girlStop.position.y); break;
         }
@@ -267,34 +245,25 @@ public static class StoryLevelsC
 
         // The brawlers start where they strike.
         Transform ground = Point("Brawl", 0f, -3f);
-        QuanDanhNhau fist = Brawler("Brawler", 2.5f).gameObject.AddComponent<QuanDanhNhau>();
+        QuanDanhNhau fist = Fighter("Brawler", 2.5f, -3f).gameObject.AddComponent<QuanDanhNhau>();
         fist.taget = ground;
         fist.isBlack = true;
-        QuanDanhNhauCamGay bat = Brawler("BatBrawler", -2f).gameObject.AddComponent<QuanDanhNhauCamGay>();
+        QuanDanhNhauCamGay bat = Fighter("BatBrawler", -2f, -3f).gameObject.AddComponent<QuanDanhNhauCamGay>();
         bat.taget = ground;
         bat.bat = Root("Bat");
         Child(Child(bat.bat, "Grip"), "Head");
-        Brawler("Coward", 3.5f).gameObject.AddComponent<QuanSo>().tageDie = ground;
+        Fighter("Coward", 3.5f, -3f).gameObject.AddComponent<QuanSo>().tageDie = ground;
     }
 
-    static Playerlv3 Brawler(string name, float x)
-    {
-        Playerlv3 p = Character(name, new Vector3(x, -3f, 0f));
-        p.gameObject.AddComponent<AudioSource>();
-        return p;
-    }
-
-    // A fighter runs or walks along his facing, or climbs onto the platform, while his last trigger
-    // is a run or a walk.
+    // A fighter runs or walks along his facing (LevelPlay.Walk), or climbs onto the platform, while a
+    // run or walk clip plays.
     static void Story37Step()
     {
         Story37 s = Story37.instance;
         foreach (Playerlv3 p in s.enamyBlack.Concat(s.enamyBlue))
         {
-            string last = p.amin.triggersSet.LastOrDefault();
-            if (!p.amin.gameObject.activeInHierarchy || (last != "run" && last != "walking")) continue;
-            if (p.amin.GetFloat("Blend") == 2f) Climb(p, s.tagetFight.position.y);
-            else Go(p);
+            if (p.amin.GetFloat("Blend") != 2f) Walk(p, Running, Walking);
+            else if (Clip(p) != null) Climb(p, s.tagetFight.position.y);
         }
     }
 
@@ -348,8 +317,7 @@ public static class StoryLevelsC
         story.enamy4 = gunman.gameObject;
         story.sword = Root("EnemySword");
         Child(story.sword, "Blade");
-        story.swordPlayer = Root("Sword");
-        story.swordPlayer.transform.position = new Vector3(25f, 0f, 0f);
+        story.swordPlayer = Point("Sword", 25f).gameObject;
         story.chotCau = Root("BridgePin");
         story.sound = Root("Music");
         Point("Water", 55f, -5f).gameObject.AddComponent<BoxCollider2D>().tag = "diecheck";
@@ -363,9 +331,9 @@ public static class StoryLevelsC
         switch (s.check)
         {
             case 0: case 1: case 3: case 6: case 7: case 10:
-                Walk(Running, s.boyMain);
+                Advance(s.boyMain, Running);
                 foreach (Playerlv3 enemy in new[] { s.enamy1, s.enamy2, s.enamy3 })
-                    if (enemy.amin.enabled && (enemy.amin.state == "Run 20" || enemy.amin.state == "walking20")) Walk(Running, enemy);
+                    if (enemy.amin.enabled && (enemy.amin.state == "Run 20" || enemy.amin.state == "walking20")) Advance(enemy, Running);
                 break;
         }
         // Once Play pulls the pin, the gunman falls into the water.

@@ -44,8 +44,7 @@ public static class StoryLevelsD
         {
             Story45 s = Story45.instance;
             Walk(new[] { s.playerBlack, s.playerBlue, s.playerBlue1, s.playerBlack1, s.playerBlue2 }.Concat(s.quan));
-            Rigidbody2D car = s.xe.GetComponent<Rigidbody2D>();
-            if (car.constraints != RigidbodyConstraints2D.FreezeAll) Drive(car);
+            Drive(s.xe.GetComponent<Rigidbody2D>());
             foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet")) Drive(b.GetComponent<Rigidbody2D>());
         };
         levels["StoryLv46"] = StoryLv46;
@@ -70,51 +69,15 @@ public static class StoryLevelsD
         }
     }
 
-    // A clip that carries its character: while the animator plays a run or a walk (its last trigger),
-    // the model moves the way it faces (4 or 1.5 units a second).
-    static void Walk(IEnumerable<Playerlv3> players)
-    {
-        foreach (Playerlv3 p in players) Walk(p);
-    }
-    static void Walk(Playerlv3 p)
-    {
-        if (!p || !p.amin.isActiveAndEnabled || p.amin.triggersSet.Count == 0) return;
-        string clip = p.amin.triggersSet[p.amin.triggersSet.Count - 1];
-        if (clip != "run" && clip != "walking") return;
-        p.amin.transform.position += new Vector3(p.amin.transform.forward.x * (clip == "run" ? 4f : 1.5f) * Time.deltaTime, 0f, 0f);
-    }
-
-    // A body moves at its velocity.
-    static void Drive(Rigidbody2D body)
-    {
-        body.transform.position += (Vector3)body.velocity * Time.deltaTime;
-    }
-
     static bool Frightened(Playerlv3 p)
     {
         return p.icon && p.icon.transform.GetChild(0).Find("het").gameObject.activeSelf;
     }
 
-    // An empty point the scripts compare positions against.
-    static Transform Point(string name, float x, float y = 0f)
-    {
-        Transform t = Root(name).transform;
-        t.position = new Vector3(x, y, 0f);
-        return t;
-    }
-
-    // A character with the sound of its hit (the fighters play it).
-    static Playerlv3 Fighter(string name, float x, float y = 0f)
-    {
-        Playerlv3 p = Character(name, new Vector3(x, y, 0f));
-        p.gameObject.AddComponent<AudioSource>();
-        return p;
-    }
-
     // A held-inactive army of fighters standing at x.
     static Transform Army(string name, float x, int count)
     {
-        Transform army = Hidden(Root(name)).transform;
+        Transform army = Off(name).transform;
         for (int i = 0; i < count; i++) Fighter(name + i, x + i).transform.SetParent(army, true);
         return army;
     }
@@ -208,14 +171,13 @@ public static class StoryLevelsD
         story.gunXe = Gun("GunXe");
         story.xe = Root("Xe", typeof(Rigidbody2D));
         story.xe.transform.position = new Vector3(15f, 0f, 0f);
-        story.xeBox = Hidden(Root("XeBox"));
+        story.xeBox = Off("XeBox");
         story.bullet = Bullet();
-        story.tank = Root("Tank");
-        story.tank.transform.position = new Vector3(-18f, 0f, 0f);
+        story.tank = Point("Tank", -18f).gameObject;
         GameObject barrel = Child(Child(story.tank, "Turret"), "Barrel");
         Hidden(Child(barrel, "Shell0"));
         GameObject shell = Hidden(Child(barrel, "Shell1", typeof(BoxCollider2D), typeof(CircleCollider2D), typeof(AudioSource), typeof(SpriteRenderer), typeof(TNT)));
-        shell.GetComponent<TNT>().Boom = Hidden(Root("Boom"));
+        shell.GetComponent<TNT>().Boom = Host.Asset("Boom");
         Hidden(Child(barrel, "Flash0"));
         Hidden(Child(barrel, "Flash1"));
         story.stopXe = Point("StopXe", 5f);
@@ -224,14 +186,6 @@ public static class StoryLevelsD
         story.quannn = Army("Quannn", -15f, 2);
         Marker(story.playerBlue3.transform);
         Marker(story.playerBlack2.transform);
-    }
-
-    // A gun: 0 its barrel, whose 0 is the muzzle.
-    static GameObject Gun(string name)
-    {
-        GameObject gun = Root(name);
-        Child(Child(gun, "Barrel"), "Muzzle");
-        return gun;
     }
 
     // Story46: as Story43 with bats: a duel, two armies with bats, then Black and Blue face off;
@@ -271,19 +225,10 @@ public static class StoryLevelsD
         story.righT = Point("RighT", 14f);
         story.mtZombie = new Material("Zombie");
         story.sound = Root("Sound", typeof(AudioSource));
-        story.patical = Hidden(Root("Patical"));
+        story.patical = Off("Patical");
         story.tagetdorup = Door("DoorUp");
         story.tagetdordow = Door("DoorDown");
         foreach (Playerlv3 p in new[] { story.playerUp, story.playerDown, story.playerWC }) Marker(p.transform);
-    }
-
-    // A door: 0 closed, 1 open.
-    static Transform Door(string name)
-    {
-        GameObject door = Root(name);
-        Child(door, "Closed");
-        Hidden(Child(door, "Open"));
-        return door.transform;
     }
 
     // Story52 (levels 52 to 55): two players stand under two light objects that drop after Play.

@@ -18,10 +18,11 @@ public static class StoryLevelsE
         levels["StoryLv58"] = StoryLv58;
         levels["StoryLv59"] = StoryLv59;
         levels["StoryLv60"] = StoryLv60;
-        // Story57, Story58: the walkers' clips carry them, the vehicles go at their body's velocity.
+        // Story57, Story58: the walkers' clips carry them (walking 2 units a second, run 4), the vehicles
+        // go at their body's velocity.
         scenarios["StoryLv57"] = scenarios["StoryLv58"] = () =>
             {
-                Walk("PlayerGirl", "PlayerBoyWalk", "PlayerBoyByke", "PlayerBoyMoto");
+                foreach (string name in new[] { "PlayerGirl", "PlayerBoyWalk", "PlayerBoyByke", "PlayerBoyMoto" }) Walk(name, walking: 2f);
                 Drive(Body("Byke"), Body("Moto"), Body("Car"));
             };
         // Story60: the shots fly at their body's velocity (the hits are the script's).
@@ -29,33 +30,6 @@ public static class StoryLevelsE
             {
                 foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet")) Drive(b.GetComponent<Rigidbody2D>());
             };
-    }
-
-    // A character walks (2 a second) or runs (4) the way its model faces while that clip plays.
-    static void Walk(params string[] names)
-    {
-        foreach (string name in names)
-        {
-            Animator amin = GameObject.Find(name).GetComponent<Playerlv3>().amin;
-            string clip = amin.triggersSet.Count > 0 ? amin.triggersSet[amin.triggersSet.Count - 1] : "";
-            if (amin.enabled && (clip == "walking" || clip == "run"))
-                amin.transform.position += new Vector3(amin.transform.forward.x * (clip == "run" ? 4f : 2f) * Time.deltaTime, 0f, 0f);
-        }
-    }
-
-    // A body goes at its velocity unless it is frozen.
-    static void Drive(params Rigidbody2D[] bodies)
-    {
-        foreach (Rigidbody2D body in bodies)
-            if (body.constraints != RigidbodyConstraints2D.FreezeAll) body.transform.position += (Vector3)body.velocity * Time.deltaTime;
-    }
-    static Rigidbody2D Body(string vehicle) { return GameObject.Find(vehicle).transform.GetChild(0).GetComponent<Rigidbody2D>(); }
-
-    static Transform Point(string name, float x)
-    {
-        Transform t = Root(name).transform;
-        t.position = new Vector3(x, 0f, 0f);
-        return t;
     }
 
     // Story level 56: two men walk the tracks; the train comes from the right and hits the lower one.
@@ -157,8 +131,7 @@ public static class StoryLevelsE
         story.playerBlue3 = Character("PlayerBlue3", new Vector3(12f, 0f, 0f));
         story.bat = Root("Bat");
         story.ax = Root("Ax");
-        story.gun = Root("Gun");
-        Child(Child(story.gun, "Barrel"), "Muzzle");
+        story.gun = Gun("Gun");
         story.xe = Point("Xe", 12f).gameObject;
         story.xe.AddComponent<Rigidbody2D>();
         story.gunXe = Child(story.xe, "GunXe");

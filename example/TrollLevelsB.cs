@@ -49,10 +49,8 @@ public static class TrollLevelsB
         manager.playerRight = right.amin.gameObject;
         manager.ball = ball;
         manager.chop = Root("Chop", typeof(BoxCollider2D));
-        manager.postDrag = Root("PostDrag").transform;
-        manager.postDrag.position = new Vector3(1f, 0f, 0f);
-        manager.postDragLeft = Root("PostDragLeft").transform;
-        manager.postDragLeft.position = new Vector3(-1f, 0f, 0f);
+        manager.postDrag = Point("PostDrag", 1f);
+        manager.postDragLeft = Point("PostDragLeft", -1f);
         manager.postHandDrag = right.tagetPush;
         manager.postHandDragLeft = left.tagetPush;
         Marker(player.transform);
@@ -122,7 +120,7 @@ public static class TrollLevelsB
     {
         met.Clear();
         Playerlv3 driver = Character("Player", new Vector3(-4f, 0f, 0f));
-        GetGun gun = Gunman(new Vector3(10f, 0f, 0f));
+        Enamy gunman = PlayerGun(new Vector3(10f, 0f, 0f));
         GameObject car = Root("Car", typeof(Rigidbody2D), typeof(BoxCollider2D));
         car.tag = "ball";
         car.transform.position = new Vector3(-4f, 0f, 0f);
@@ -140,7 +138,7 @@ public static class TrollLevelsB
         glove.GetComponent<Boxing>().chot = Child(glove, "Fist");
         ManagerTroll8 manager = Root("ManagerTroll8", typeof(ManagerTroll8)).GetComponent<ManagerTroll8>();
         manager.playerMain = driver.gameObject;
-        manager.playerGun = gun.gameObject;
+        manager.playerGun = gunman.gameObject;
         manager.car = car;
         Marker(driver.transform);
     }
@@ -157,10 +155,10 @@ public static class TrollLevelsB
     {
         met.Clear();
         Playerlv3 holder = Character("PlayerRope", new Vector3(-4f, 0f, 0f));
-        GetGun gun = Gunman(new Vector3(5f, 0f, 0f));
+        Enamy gunman = PlayerGun(new Vector3(5f, 0f, 0f));
         MakeRope(holder, new Vector3(-4f, 2.5f, 0f), new Vector3(0.5f, 6f, 0f), new Vector3(5f, 6f, 0f));
         ManagerTroll9 manager = Root("ManagerTroll9", typeof(ManagerTroll9)).GetComponent<ManagerTroll9>();
-        manager.playerGun = gun.gameObject;
+        manager.playerGun = gunman.gameObject;
         manager.playerRope = holder.gameObject;
         manager.ball = Ball(new Vector3(5f, 4.5f, 0f));
         Marker(holder.transform);
@@ -185,8 +183,7 @@ public static class TrollLevelsB
         manager.playerMain = player.gameObject;
         manager.playerRun = runner.gameObject;
         manager.ball = Ball(new Vector3(-5f, 0f, 0f));
-        manager.triangle = Root("Triangle");
-        manager.triangle.transform.position = new Vector3(2f, 0f, 0f);
+        manager.triangle = Point("Triangle", 2f).gameObject;
         Marker(player.transform);
         Marker(runner.transform);
     }
@@ -214,21 +211,20 @@ public static class TrollLevelsB
             axe.GetComponent<CircleCollider2D>().enabled = false;
         }
         Playerlv3 player = Character("Player", new Vector3(-5f, 0f, 0f));
-        GetGun gun = Gunman(new Vector3(5f, 0f, 0f));
+        Enamy gunman = PlayerGun(new Vector3(5f, 0f, 0f));
         GameObject ball = Ball(new Vector3(-3f, 3f, 0f), typeof(DistanceJoint2D), typeof(LineRenderer), typeof(Ropeball));
         ball.GetComponent<CircleCollider2D>().isTrigger = true;
         Child(ball, "Rope").transform.localPosition = new Vector3(0f, 0.9f, 0f);
         Ropeball rope = ball.GetComponent<Ropeball>();
         rope.line = ball.GetComponent<LineRenderer>();
-        rope.postSt = Root("Hook").transform;
-        rope.postSt.position = new Vector3(-3f, 6f, 0f);
+        rope.postSt = Point("Hook", -3f, 6f);
         rope.postEn = ball.transform;
         GameObject lamp = Root("Lamp", typeof(BoxCollider2D));
         lamp.tag = "wall";
         lamp.transform.position = new Vector3(2f, 6f, 0f);
         ManagerTroll11 manager = Root("ManagerTroll11", typeof(ManagerTroll11)).GetComponent<ManagerTroll11>();
         manager.player = player.gameObject;
-        manager.playerGun = gun.gameObject;
+        manager.playerGun = gunman.gameObject;
         manager.ball = ball;
         manager.ax = Root("Ax");
         manager.hand = player.tagetPush.gameObject;
@@ -256,24 +252,15 @@ public static class TrollLevelsB
         if (thrown.transform.position == to.position && !thrown.GetComponent<BoxCollider2D>().isTrigger && met.Add(thrown)) Hit(thrown, to.name);
     }
 
-    // A gunman (Enamy with GetGun, his model's hands on the gun by EnamyIK), facing left, with his choice marker.
-    static GetGun Gunman(Vector3 position)
+    // The gunman PlayerGun (LevelScenes' Gunman), his model's hands on the gun by EnamyIK, with his choice marker.
+    static Enamy PlayerGun(Vector3 position)
     {
-        Enamy gunman = Enemy("PlayerGun", position);
-        gunman.amin.transform.localEulerAngles = new Vector3(0f, -90f, 0f);
-        GetGun gun = gunman.gameObject.AddComponent<GetGun>();
-        gun.gun = Child(gunman.amin.gameObject, "Gun");
-        gun.gun.transform.localPosition = new Vector3(0f, 1.2f, 0f);
-        gun.postBullet = Child(gun.gun, "Muzzle").transform;
-        gun.postBullet.localPosition = new Vector3(0f, 0f, 0.6f);
-        gun.gunMain = Hidden(Child(gunman.amin.gameObject, "GunMain"));
-        gun.tagetCheck = gun.gun.transform;
-        gun.bullet = bullet;
+        Enamy gunman = Gunman("PlayerGun", position);
         EnamyIK ik = gunman.amin.gameObject.AddComponent<EnamyIK>();
         ik.handValue = 1f;
-        ik.rightHand = ik.leftHand = gun.gun.transform;
+        ik.rightHand = ik.leftHand = gunman.GetComponent<GetGun>().gun.transform;
         Marker(gunman.transform);
-        return gun;
+        return gunman;
     }
 
     static GameObject Ball(Vector3 position, params Type[] more)
