@@ -14,7 +14,6 @@ namespace UnityEngine
     public sealed class PhysicsMaterial2D : Object
     {
         public float bounciness;
-        public float friction = 0.4f;
         public PhysicsMaterial2D() { }
         public PhysicsMaterial2D(string name) { this.name = name; }
     }
@@ -40,7 +39,6 @@ namespace UnityEngine
         public Vector3 velocity;
         public Vector3 angularVelocity;
         public RigidbodyConstraints constraints;
-        public bool isKinematic;
     }
 
     public class Collider2D : Behaviour
@@ -49,8 +47,8 @@ namespace UnityEngine
         public Vector2 offset;
         public PhysicsMaterial2D sharedMaterial;
     }
-    public sealed class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
-    public sealed class CapsuleCollider2D : Collider2D { public Vector2 size = Vector2.one; }
+    public sealed class BoxCollider2D : Collider2D { }
+    public sealed class CapsuleCollider2D : Collider2D { public Vector2 size = new Vector2(1f, 1f); }
     public sealed class CircleCollider2D : Collider2D { public float radius = 0.5f; }
     public sealed class PolygonCollider2D : Collider2D { }
 
@@ -68,17 +66,15 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; private set; }
         public Transform transform { get { return gameObject.transform; } }
-        public Collider2D collider { get { return gameObject.GetComponent<Collider2D>(); } }
-        public Rigidbody2D rigidbody { get { return gameObject.GetComponent<Rigidbody2D>(); } }
         public Collision2D(GameObject other) { gameObject = other; }
     }
 
-    public class Joint : Component { public bool enableCollision; public Rigidbody connectedBody; }
+    public class Joint : Component { public bool enableCollision; }
     public class CharacterJoint : Joint { public bool enableProjection; public float projectionAngle; }
     public class Joint2D : Behaviour { public Rigidbody2D connectedBody; }
-    public class AnchoredJoint2D : Joint2D { public Vector2 anchor; public Vector2 connectedAnchor; }
+    public class AnchoredJoint2D : Joint2D { }
     public sealed class HingeJoint2D : AnchoredJoint2D { }
-    public sealed class DistanceJoint2D : AnchoredJoint2D { public float distance = 1f; }
+    public sealed class DistanceJoint2D : AnchoredJoint2D { }
     public sealed class WheelJoint2D : AnchoredJoint2D { }
     public class Effector2D : Behaviour { }
     public sealed class AreaEffector2D : Effector2D { public float forceMagnitude; }
@@ -127,7 +123,6 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
         // The first enabled camera tagged MainCamera, as in Unity.
         public static Camera main
         {
@@ -161,18 +156,14 @@ namespace UnityEngine
 
         public void Play(string stateName) { state = stateName; }
         public void SetTrigger(string name) { triggers.Add(name); triggersSet.Add(name); }
-        public void ResetTrigger(string name) { triggers.Remove(name); }
         public bool IsTriggerSet(string name) { return triggers.Contains(name); }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
         public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { ikPositions[goal] = goalPosition; }
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { ikWeights[goal] = value; }
-        public Vector3 GetIKPosition(AvatarIKGoal goal) { return ikPositions.TryGetValue(goal, out Vector3 v) ? v : Vector3.zero; }
-        public float GetIKPositionWeight(AvatarIKGoal goal) { return ikWeights.TryGetValue(goal, out float v) ? v : 0f; }
 
         // The bone is the descendant named after it.
         public Transform GetBoneTransform(HumanBodyBones humanBoneId) { return FindDeep(transform, humanBoneId.ToString()); }

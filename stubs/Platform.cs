@@ -10,7 +10,6 @@ namespace UnityEngine.SocialPlatforms
     public interface ILocalUser
     {
         void Authenticate(Action<bool> callback);
-        bool authenticated { get; }
     }
 }
 
@@ -20,7 +19,6 @@ namespace UnityEngine
     {
         sealed class NoUser : ILocalUser
         {
-            public bool authenticated { get { return false; } }
             public void Authenticate(Action<bool> callback) { callback(false); }
         }
         public static readonly Dictionary<string, long> scores = new Dictionary<string, long>();

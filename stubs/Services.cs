@@ -18,7 +18,6 @@ namespace UnityEngine
         public static float deltaTime { get { return step * timeScale; } }
         public static float fixedDeltaTime { get; set; } = step;
         public static int frameCount { get { return Engine.frameCount; } }
-        public static float time { get { return Engine.time; } }
     }
 
     public class Debug
@@ -87,15 +86,12 @@ namespace UnityEngine
             return new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) };
         }
         readonly Task task;
-        public string url { get; private set; }
         public string text { get; private set; }
         public string error { get; private set; }
-        public bool isDone { get { return task.IsCompleted; } }
         public override bool keepWaiting { get { return !task.IsCompleted; } }
 
         public WWW(string url)
         {
-            this.url = url;
             task = Task.Run(async () =>
             {
                 try
