@@ -60,15 +60,15 @@ public static class StoryLevelsA
                 Walk("WcBoyTuc", walking: 4f);
                 Blast("Bom/TNT");
             };
-        levels["StoryLv5"] = Fresh(() => Victim<Story5>((s, p) => s.enamy = p));
+        levels["StoryLv5"] = Fresh(Victim<Story5>);
         levels["StoryLv7"] = Fresh(StoryLv7);
         // Story7: the TNT blows on its own; its blast reaches whoever stands in it.
         scenarios["StoryLv7"] = () => Blast("TNT");
-        levels["StoryLv36"] = Fresh(() => Victim<Story36>((s, p) => s.enamy = p));
-        levels["StoryLv47"] = Fresh(() => Victim<Story47>((s, p) => s.enamy = p));
-        levels["StoryLv48"] = Fresh(() => Victim<Story48>((s, p) => s.enamy = p));
-        levels["StoryLv49"] = Fresh(() => Victim<Story49>((s, p) => s.enamy = p));
-        levels["StoryLv50"] = Fresh(() => Victim<Story50>((s, p) => s.enamy = p));
+        levels["StoryLv36"] = Fresh(Victim<Story36>);
+        levels["StoryLv47"] = Fresh(Victim<Story47>);
+        levels["StoryLv48"] = Fresh(Victim<Story48>);
+        levels["StoryLv49"] = Fresh(Victim<Story49>);
+        levels["StoryLv50"] = Fresh(Victim<Story50>);
     }
 
     static Action Fresh(Action make) { return () => { done.Clear(); make(); }; }
@@ -189,11 +189,11 @@ public static class StoryLevelsA
     }
 
     // Story levels 5, 36 and 47 to 50: Enamy, the character the level's script kills, and Player.
-    static void Victim<T>(Action<T, Playerlv3> setEnamy) where T : MonoBehaviour
+    static void Victim<T>() where T : StoryLevel<T>
     {
         Playerlv3 enamy = Person("Enamy", new Vector3(2f, 0f, 0f));
         Playerlv3 player = Person("Player", new Vector3(-2f, 0f, 0f));
-        setEnamy(Root(typeof(T).Name, typeof(T)).GetComponent<T>(), enamy);
+        Root(typeof(T).Name, typeof(T)).GetComponent<T>().enamy = enamy;
         Marker(enamy.transform);
         Marker(player.transform);
     }
