@@ -120,7 +120,8 @@ namespace UnityEngine
                 invokes.Remove(p);
                 if (p.target) Call((MonoBehaviour)p.target, p.method, null, false);
             }
-            foreach (Coroutine co in coroutines.ToArray()) if (!co.done && Due(co)) Resume(co);
+            // A coroutine that ran this frame already (started in it) goes on in the next one, as in Unity.
+            foreach (Coroutine co in coroutines.ToArray()) if (!co.done && co.frame < frameCount && Due(co)) Resume(co);
             coroutines.RemoveAll(co => co.done);
             foreach (MonoBehaviour mb in live) if (mb.started && Runs(mb)) Call(mb, "LateUpdate", null, false);
             foreach (Pending p in destroys.FindAll(p => p.due <= time)) { destroys.Remove(p); Kill(p.target, true); }
@@ -168,6 +169,7 @@ namespace UnityEngine
         static void Resume(Coroutine co)
         {
             if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; return; }
+            co.frame = frameCount;
             while (co.stack.Count > 0)
             {
                 IEnumerator top = co.stack.Peek();

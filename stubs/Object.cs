@@ -174,6 +174,7 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal object waitingFor;
         internal float until;
+        internal int frame;
         internal bool done;
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; stack.Push(routine); }
     }
