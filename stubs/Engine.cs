@@ -13,15 +13,15 @@ namespace UnityEngine
     {
         internal sealed class Pending
         {
-            public readonly Object target; public readonly string method; public readonly float due;
-            public Pending(Object target, string method, float due) { this.target = target; this.method = method; this.due = due; }
+            public readonly Object target; public readonly string method; public readonly double due;
+            public Pending(Object target, string method, double due) { this.target = target; this.method = method; this.due = due; }
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Pending> invokes = new List<Pending>();
         internal static readonly List<Pending> destroys = new List<Pending>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static float time;
+        internal static double time;
         internal static int frameCount;
         internal static string sceneToLoad;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -30,7 +30,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToArray()) Kill(go, false);
             objects.Clear(); invokes.Clear(); destroys.Clear(); coroutines.Clear();
-            time = 0f; frameCount = 0; sceneToLoad = null;
+            time = 0; frameCount = 0; sceneToLoad = null;
         }
 
         static MethodInfo Find(Type type, string name, bool withArg)
@@ -115,7 +115,7 @@ namespace UnityEngine
             }
             if (Time.timeScale > 0f) foreach (MonoBehaviour mb in live) if (mb.started && Runs(mb)) Call(mb, "FixedUpdate", null, false);
             foreach (MonoBehaviour mb in live) if (mb.started && Runs(mb)) Call(mb, "Update", null, false);
-            foreach (Pending p in invokes.FindAll(p => p.due <= time))
+            foreach (Pending p in invokes.FindAll(p => p.due <= time + 1e-5))
             {
                 invokes.Remove(p);
                 if (p.target) Call((MonoBehaviour)p.target, p.method, null, false);
@@ -124,7 +124,7 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToArray()) if (!co.done && co.frame < frameCount && Due(co)) Resume(co);
             coroutines.RemoveAll(co => co.done);
             foreach (MonoBehaviour mb in live) if (mb.started && Runs(mb)) Call(mb, "LateUpdate", null, false);
-            foreach (Pending p in destroys.FindAll(p => p.due <= time)) { destroys.Remove(p); Kill(p.target, true); }
+            foreach (Pending p in destroys.FindAll(p => p.due <= time + 1e-5)) { destroys.Remove(p); Kill(p.target, true); }
             if (sceneToLoad != null) LoadNow();
         }
         static bool Runs(MonoBehaviour mb) { return !mb.destroyed && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy; }
@@ -160,7 +160,7 @@ namespace UnityEngine
         {
             switch (co.waitingFor)
             {
-                case WaitForSeconds _: return time >= co.until - 1e-5f;
+                case WaitForSeconds _: return time >= co.until - 1e-5;
                 case CustomYieldInstruction c: return !c.keepWaiting;
                 case Coroutine inner: return inner.done;
                 default: return true;

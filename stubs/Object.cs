@@ -173,7 +173,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal IEnumerator routine;
         internal object waitingFor;
-        internal float until;
+        internal double until;
         internal int frame;
         internal bool done;
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; stack.Push(routine); }
