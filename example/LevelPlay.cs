@@ -1,7 +1,7 @@
 // The host's part in a level scene that the menu has loaded: it plays the level as a person would
 // (the intro ends, a tap on a character, a tap on Play), does what the level's clips and physics
-// would do once Play is tapped (the scenarios below), prints what the screens show, and goes back to
-// the menu. The clips' and physics' parts that several groups' steps share are here too (Fly, Hit,
+// would do in the intro and once Play is tapped (each group's steps), prints what the screens show,
+// and goes back to the menu. The clips' and physics' parts that several groups' steps share are here too (Fly, Hit,
 // Advance, Walk, Drive).
 using System;
 using System.Collections.Generic;
@@ -11,11 +11,9 @@ using UnityEngine.UI;
 
 public static class LevelPlay
 {
-    // Per frame, in the intro and after Play, what each level's clips and physics do, by scene; a level not listed only
-    // runs its scripts.
-    internal static readonly Dictionary<string, Action> scenarios = new Dictionary<string, Action>
-    {
-    };
+    // Per frame, in the intro and after Play, what each level's clips and physics do, by scene (the
+    // groups register them); a level not listed only runs its scripts.
+    internal static readonly Dictionary<string, Action> scenarios = new Dictionary<string, Action>();
     static readonly HashSet<GameObject> delivered = new HashSet<GameObject>();
 
     // Bullets fly straight at the target at their body's speed; on arrival both sides get the trigger.

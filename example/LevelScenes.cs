@@ -30,10 +30,9 @@ using UnityEngine.UI;
 
 public static class LevelScenes
 {
-    // Each level's own objects, by scene name; a scene not listed gets the level frame only.
-    static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>
-    {
-    };
+    // Each level's own objects, by scene name (the groups register them); a scene not listed gets the
+    // level frame only.
+    static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
 
     static LevelScenes()
     {

@@ -145,6 +145,10 @@ public static class TrollLevelsA
         nogun.amin = model;
         nogun.gunActtack = Hidden(Child(model.gameObject, "GunActtack"));
         nogun.gun = Child(model.gameObject, "Gun");
+        // The take clip's shot (its OnShoot event) from the gun he took.
+        Shoot shot = model.gameObject.AddComponent<Shoot>();
+        shot.postBullet = Child(nogun.gunActtack, "Muzzle").transform;
+        shot.bullet = bullet;
 
         Enamy gunman = Enemy("Gunman", new Vector3(2f, 0f, 0f));
         gunman.amin.gameObject.AddComponent<EnamyIK>();
@@ -167,7 +171,7 @@ public static class TrollLevelsA
     }
 
     // ManagerTroll2: 1 the gun kicked out of the gunman's hand falls on his head; 2 the shot flies at the
-    // man; 3 the man walks up to the gunman, and his take clip's events take the gun and shoot; 4 the
+    // man; 3 the man walks up to the gunman, and his take clip's events take the gun, fire it and kill; 4 the
     // man ducks both shots, and the gun thrown by the throw clip's event lands on him.
     static void Troll2()
     {
@@ -185,6 +189,7 @@ public static class TrollLevelsA
                 if (man.amin.IsTriggerSet("take"))
                 {
                     Event(man.amin, "OnTakeGun");
+                    Event(man.amin, "OnShoot");
                     Event(man.amin, "OnActtack");
                 }
                 else if (man.amin.IsTriggerSet("walk")) man.transform.position += Vector3.right * 2f * Time.deltaTime;
@@ -227,8 +232,9 @@ public static class TrollLevelsA
     }
 
     // Troll level 4 (ManagerTroll4): a man sitting (Sitter, aminsit) on the left, the pusher (Player) on
-    // the right with the ball (child 0 turned per scenario), Ball2 on the seesaw with its blocker, the
-    // fire box (BallCheckSC5Lv4) that scenarios 4 and 5 turn on.
+    // the right with the ball (child 0 turned per scenario), Ball2 (Die2D, Kinematic until the ball hits
+    // it; a trigger round it) on the seesaw with its blocker, the fire box (FireBox, BallCheckSC5Lv4) that
+    // scenarios 4 and 5 turn on, and the axe hanging there on its rope from a hook (RopeAx, RopeAxControll).
     static void TrollLv4()
     {
         Playerlv3 sitter = Chosen("Sitter", new Vector3(-4f, 0f, 0f));
@@ -239,28 +245,58 @@ public static class TrollLevelsA
         manager.ball = Ball("Ball", new Vector3(3f, 1f, 0f));
         Child(manager.ball, "Face");
         manager.ball2 = Ball("Ball2", Vector3.zero, typeof(Rigidbody2D));
+        manager.ball2.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        manager.ball2.AddComponent<BoxCollider2D>().isTrigger = true;
+        manager.ball2.AddComponent<Die2D>();
         manager.boxChanBapbenh = Child(manager.gameObject, "BoxChanBapbenh", typeof(BoxCollider2D));
         manager.mt2D = new PhysicsMaterial2D("Bounce");
-        manager.boxFireBall = Hidden(Child(manager.gameObject, "BoxFireBall", typeof(BoxCollider2D), typeof(BallCheckSC5Lv4)));
+        manager.boxFireBall = Hidden(Child(manager.gameObject, "FireBox", typeof(BoxCollider2D), typeof(BallCheckSC5Lv4)));
         manager.boxFireBall.transform.position = new Vector3(1f, 0f, 0f);
         BallCheckSC5Lv4 check = manager.boxFireBall.GetComponent<BallCheckSC5Lv4>();
         check.ballUp = manager.ball;
         check.ballDown = manager.ball2;
         check.obJectUp = Child(manager.gameObject, "ObjectUp");
+        GameObject axe = Root("RopeAx", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(LineRenderer), typeof(RopeAx), typeof(RopeAxControll));
+        axe.transform.position = manager.boxFireBall.transform.position;
+        axe.GetComponent<Rigidbody2D>().constraints = RigidbodyConstraints2D.FreezeAll;
+        axe.GetComponent<CircleCollider2D>().isTrigger = true;
+        RopeAx rope = axe.GetComponent<RopeAx>();
+        rope.linerd = axe.GetComponent<LineRenderer>();
+        rope.start = Point("AxHook", 1f, 4f);
+        rope.end = axe.transform;
     }
 
-    // ManagerTroll4: with the fire box on (4, 5) the ball goes through it up and down, and Ball2 flies
-    // where it is thrown (left onto the sitter, right onto the pusher); a light ball (3) bounces back
-    // off the heavy Ball2 onto the pusher once he stops pushing; otherwise the ball rolls onto the sitter.
+    // ManagerTroll4: with the fire box on (4, 5) the hanging axe has it in its trigger, and the ball goes
+    // through it up and down, falls on Ball2, and Ball2 flies where it is thrown (left onto the sitter,
+    // right onto the pusher; he enters its trigger too); a light ball (3) bounces back off the heavy Ball2
+    // onto the pusher once he stops pushing; otherwise the ball rolls onto the sitter. The axe, once
+    // dropped, falls to the ground (y -4).
     static void Troll4()
     {
         ManagerTroll4 m = ManagerTroll4.instance;
         Rigidbody2D body = m.ball.GetComponent<Rigidbody2D>(), body2 = m.ball2.GetComponent<Rigidbody2D>();
         if (!body) return;
-        if (m.boxFireBall.activeSelf) Enter(m.ball, m.boxFireBall);
-        else if (body2.velocity.x != 0f) Reach(m.ball2, body2.velocity.x < 0f ? m.aminsit.transform.parent.gameObject : m.player.gameObject);
-        else if (body.mass < body2.mass) { if (!m.player.isMainPlayer) Reach(m.ball, m.player.gameObject); }
+        Transform axe = RopeAxControll.instance.transform;
+        if (m.boxFireBall.activeSelf)
+        {
+            if (Once(axe.gameObject, m.boxFireBall.name)) axe.SendMessage("OnTriggerEnter2D", m.boxFireBall.GetComponent<Collider2D>());
+            Enter(m.ball, m.boxFireBall);
+        }
+        else if (body2.velocity.x != 0f)
+        {
+            GameObject target = body2.velocity.x < 0f ? m.aminsit.transform.parent.gameObject : m.player.gameObject;
+            Reach(m.ball, m.ball2);
+            if (Once(m.ball2, "trigger")) m.ball2.SendMessage("OnTriggerEnter2D", target.GetComponent<Collider2D>());
+            Reach(m.ball2, target);
+        }
+        else if (body.mass < body2.mass)
+        {
+            Reach(m.ball, m.ball2);
+            if (!m.player.isMainPlayer) Reach(m.ball, m.player.gameObject);
+        }
         else Reach(m.ball, m.aminsit.transform.parent.gameObject);
+        if (!axe.GetComponent<CircleCollider2D>().isTrigger)
+            axe.position = Vector3.MoveTowards(axe.position, new Vector3(axe.position.x, -4f, 0f), 8f * Time.deltaTime);
     }
 
     // Troll level 5 (ManagerTroll5): the pusher (Player) on the right with the ball (RotayBall), the

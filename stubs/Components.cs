@@ -110,7 +110,7 @@ namespace UnityEngine
     public sealed class SpriteRenderer : Renderer { public Color color = Color.white; }
     public sealed class LineRenderer : Renderer
     {
-        readonly List<Vector3> positions = new List<Vector3>();
+        readonly List<Vector3> positions = new List<Vector3> { Vector3.zero, Vector3.zero };
         public int positionCount
         {
             get { return positions.Count; }

@@ -114,4 +114,63 @@ public class TrollLevelsATests : LevelTest
         Assert.Equal(0f, ManagerTroll4.instance.ball.transform.GetChild(0).localEulerAngles.z, 3);
         Assert.Empty(Host.Errors);
     }
+
+    // The axe hanging on its rope (RopeAx, RopeAxControll) kills the first Player walking into it, not
+    // the next; only the fire box drops it, timess (1 s) after coming in. Scenario 4 turns the fire box on
+    // around it: it drops and its rope follows it down.
+    [Fact]
+    public void T8_TheFireBoxDropsTheRopeAxWhichKillsOnlyTheFirstPlayerItTouches()
+    {
+        Open("TrollLv4", 3);
+        RopeAx ax = GameObject.Find("RopeAx").GetComponent<RopeAx>();
+        Playerlv3 player = GameObject.Find("Player").GetComponent<Playerlv3>(), sitter = GameObject.Find("Sitter").GetComponent<Playerlv3>();
+        ax.SendMessage("OnTriggerEnter2D", player.GetComponent<Collider2D>());
+        ax.SendMessage("OnTriggerEnter2D", sitter.GetComponent<Collider2D>());
+        Assert.Same(player.gameObject, Uimanager.instance.dieObject);
+        Assert.DoesNotContain("die", sitter.amin.triggersSet);
+        ax.SendMessage("OnTriggerEnter2D", ManagerTroll4.instance.boxFireBall.GetComponent<Collider2D>());
+        Host.Run(0.9f);
+        Assert.True(ax.GetComponent<CircleCollider2D>().isTrigger);
+        Host.Run(0.2f);
+        Assert.False(ax.GetComponent<CircleCollider2D>().isTrigger);
+        Assert.Equal(RigidbodyConstraints2D.None, ax.GetComponent<Rigidbody2D>().constraints);
+
+        Check("TrollLv4", 4, "Player", "Sitter");
+        ax = GameObject.Find("RopeAx").GetComponent<RopeAx>();
+        Assert.Equal(-4f, ax.transform.position.y, 3);
+        Assert.Equal(ax.start.position, ax.linerd.GetPosition(0));
+        Assert.Equal(ax.transform.position, ax.linerd.GetPosition(1));
+    }
+
+    // Ball2 (Die2D) rests Kinematic until the ball falls on it; thrown onto the sitter (4), it knocks him
+    // down with its velocity.
+    [Fact]
+    public void T9_Ball2TurnsDynamicOnTheBallsHitAndKnocksWhomItLandsOnWithItsVelocity()
+    {
+        Open("TrollLv4", 3);
+        Assert.Equal(RigidbodyType2D.Kinematic, ManagerTroll4.instance.ball2.GetComponent<Rigidbody2D>().bodyType);
+        Check("TrollLv4", 4, "Player", "Sitter");
+        Assert.Equal(RigidbodyType2D.Dynamic, ManagerTroll4.instance.ball2.GetComponent<Rigidbody2D>().bodyType);
+        Transform sitter = GameObject.Find("Sitter").transform;
+        Assert.False(sitter.GetChild(0).gameObject.activeSelf);
+        Assert.Equal(new Vector2(-5f, 10f), sitter.GetChild(2).GetChild(0).GetComponent<Rigidbody2D>().velocity);
+    }
+
+    // The man's take clip fires the gun he took (Shoot on his model): a bullet at its muzzle, before the
+    // gunman dies.
+    [Fact]
+    public void T10_TheTakeClipFiresABulletFromTheTakenGunsMuzzle()
+    {
+        Open("TrollLv2", 3);
+        Managerlv.instance.script = 3;
+        Assert.True(LevelPlay.RunIntro());
+        Choice("Gunman").OnMouseChoose();
+        Uimanager.instance.OnClickStart();
+        Shoot gun = PlayerNogun.instance.amin.GetComponent<Shoot>();
+        while (!GameObject.Find("Bullet(Clone)")) Assert.False(LevelPlay.RunScenario(0.02f));
+        Assert.Equal(gun.postBullet.position, GameObject.Find("Bullet(Clone)").transform.position);
+        Assert.True(LevelPlay.RunScenario());
+        Assert.Same(GameObject.Find("Gunman"), Uimanager.instance.dieObject);
+        Assert.Empty(Host.Errors);
+    }
 }
