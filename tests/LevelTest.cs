@@ -39,6 +39,19 @@ public abstract class LevelTest : GameTest
         Assert.True(LevelPlay.RunScenario());
         return ui;
     }
+    // Opens the level as the menu leaves it (the mode from the scene's name; a troll scenario set as if
+    // drawn), picks, plays to the result, and checks the first death and the panel: won when the pick
+    // died first, else lost.
+    protected static Uimanager Plays(string scene, int script, string pick, string dies)
+    {
+        Open(scene, scene.StartsWith("TrollLv") ? 3 : scene.StartsWith("Level") ? 2 : 1);
+        if (script > 0) Managerlv.instance.script = script;
+        Uimanager ui = PlayPicking(pick);
+        Assert.Same(GameObject.Find(dies), ui.dieObject);
+        Assert.True(Shown(ui.panelResult, pick == dies ? 0 : 1));
+        Assert.Empty(Host.Errors);
+        return ui;
+    }
     protected static bool Shown(GameObject panel, int child) { return panel.transform.GetChild(child).gameObject.activeSelf; }
     protected static string Scene() { return SceneManager.GetActiveScene().name; }
 }

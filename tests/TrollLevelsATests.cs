@@ -6,20 +6,6 @@ using Xunit;
 
 public class TrollLevelsATests : LevelTest
 {
-    // Opens the level (troll: the scenario set as if drawn), picks, plays, and checks the first death
-    // and the panel: won when the pick died first, else lost.
-    static Uimanager Check(string scene, int script, string pick, string dies)
-    {
-        bool troll = scene.StartsWith("Troll");
-        Open(scene, troll ? 3 : 1);
-        if (troll) Managerlv.instance.script = script;
-        Uimanager ui = PlayPicking(pick);
-        Assert.Same(GameObject.Find(dies), ui.dieObject);
-        Assert.True(Shown(ui.panelResult, pick == dies ? 0 : 1));
-        Assert.Empty(Host.Errors);
-        return ui;
-    }
-
     [Theory]
     [InlineData(1, "PlayerIdie")] // the shot
     [InlineData(2, "PlayerIdie")] // runs off the falling balance into the pit
@@ -27,7 +13,7 @@ public class TrollLevelsATests : LevelTest
     [InlineData(4, "PlayerShoot")] // runs down and kicks the gunman
     public void T1_ManagerTroll1(int script, string dies)
     {
-        Check("TrollLv1", script, "PlayerIdie", dies);
+        Plays("TrollLv1", script, "PlayerIdie", dies);
         if (script == 3) Assert.Equal(4, PlayerShoot.instance.checkCount);
         if (script == 4) Assert.Equal(new Vector2(3f, 3f), PlayerShoot.instance.GetComponent<Rigidbody2D>().velocity);
     }
@@ -39,7 +25,7 @@ public class TrollLevelsATests : LevelTest
     [InlineData(4, "PlayerNogun")] // ducks both shots, hit by the thrown gun
     public void T2_ManagerTroll2(int script, string dies)
     {
-        Check("TrollLv2", script, "Gunman", dies);
+        Plays("TrollLv2", script, "Gunman", dies);
         if (script == 2) Assert.NotNull(GameObject.Find("bapbenh").GetComponent<Rigidbody2D>());
         if (script == 3) Assert.True(PlayerNogun.instance.gunActtack.activeSelf);
         if (script == 4) Assert.Contains("walk", GetGun.instance.GetComponent<Enamy>().amin.triggersSet);
@@ -52,7 +38,7 @@ public class TrollLevelsATests : LevelTest
     [InlineData(4, "Player2")] // kicked
     public void T3_ManagerTroll3(int script, string dies)
     {
-        Check("TrollLv3", script, "Player2", dies);
+        Plays("TrollLv3", script, "Player2", dies);
         Assert.Equal(script == 3, ManagerTroll3.instance.boxOnScript3.activeSelf);
     }
 
@@ -64,7 +50,7 @@ public class TrollLevelsATests : LevelTest
     [InlineData(5, "Player")] // and right
     public void T4_ManagerTroll4(int script, string dies)
     {
-        Check("TrollLv4", script, "Player", dies);
+        Plays("TrollLv4", script, "Player", dies);
     }
 
     [Theory]
@@ -75,7 +61,7 @@ public class TrollLevelsATests : LevelTest
     [InlineData(5, "Player")] // thrown up past the wheel
     public void T5_ManagerTroll5(int script, string dies)
     {
-        Check("TrollLv5", script, "Player2", dies);
+        Plays("TrollLv5", script, "Player2", dies);
     }
 
     // Story levels reusing a troll manager with a fixed scenario; the pick loses where it is not the
@@ -90,7 +76,7 @@ public class TrollLevelsATests : LevelTest
     [InlineData("StoryLv35", "Sitter", "Sitter")]
     public void T6_StoryLevelsReusingTrollManagers(string scene, string pick, string dies)
     {
-        Check(scene, 0, pick, dies);
+        Plays(scene, 0, pick, dies);
     }
 
     // ManagerTroll4 poses its props after 0.2 s by the drawn scenario, except for levels 34 and 35.
@@ -135,7 +121,7 @@ public class TrollLevelsATests : LevelTest
         Assert.False(ax.GetComponent<CircleCollider2D>().isTrigger);
         Assert.Equal(RigidbodyConstraints2D.None, ax.GetComponent<Rigidbody2D>().constraints);
 
-        Check("TrollLv4", 4, "Player", "Sitter");
+        Plays("TrollLv4", 4, "Player", "Sitter");
         ax = GameObject.Find("RopeAx").GetComponent<RopeAx>();
         Assert.Equal(-4f, ax.transform.position.y, 3);
         Assert.Equal(ax.start.position, ax.linerd.GetPosition(0));
@@ -149,7 +135,7 @@ public class TrollLevelsATests : LevelTest
     {
         Open("TrollLv4", 3);
         Assert.Equal(RigidbodyType2D.Kinematic, ManagerTroll4.instance.ball2.GetComponent<Rigidbody2D>().bodyType);
-        Check("TrollLv4", 4, "Player", "Sitter");
+        Plays("TrollLv4", 4, "Player", "Sitter");
         Assert.Equal(RigidbodyType2D.Dynamic, ManagerTroll4.instance.ball2.GetComponent<Rigidbody2D>().bodyType);
         Transform sitter = GameObject.Find("Sitter").transform;
         Assert.False(sitter.GetChild(0).gameObject.activeSelf);

@@ -5,18 +5,6 @@ using Xunit;
 
 public class TrollLevelsBTests : LevelTest
 {
-    // Opens the level as the menu leaves it (troll: with the scenario given), picks, plays to the result.
-    static Uimanager Plays(string scene, int script, string dies, string pick)
-    {
-        Open(scene, scene.StartsWith("Troll") ? 3 : 1);
-        if (script > 0) Managerlv.instance.script = script;
-        Uimanager ui = PlayPicking(pick);
-        Assert.Same(GameObject.Find(dies), ui.dieObject);
-        Assert.True(Shown(ui.panelResult, pick == dies ? 0 : 1));
-        Assert.Empty(Host.Errors);
-        return ui;
-    }
-
     [Theory]
     [InlineData(1, "PlayerRight")]
     [InlineData(2, "PlayerLeft")]
@@ -33,7 +21,7 @@ public class TrollLevelsBTests : LevelTest
     [InlineData(2, "Player")]
     public void Troll7_ThePushedBallKillsTheKickerUnlessHeKicksItBack(int script, string dies)
     {
-        Plays("TrollLv7", script, dies, "Kicker");
+        Plays("TrollLv7", script, "Kicker", dies);
     }
 
     [Theory]
@@ -42,7 +30,7 @@ public class TrollLevelsBTests : LevelTest
     [InlineData(3, "PlayerGun")]
     public void Troll8_TheShotCarRunsOverTheGunmanOrItsDriverDies(int script, string dies)
     {
-        Plays("TrollLv8", script, dies, "Player");
+        Plays("TrollLv8", script, "Player", dies);
     }
 
     [Theory]
@@ -52,7 +40,7 @@ public class TrollLevelsBTests : LevelTest
     [InlineData(4, "PlayerRope")]
     public void Troll9_TheGunmanShootsTheRopeManOrDropsTheBallOnHimself(int script, string dies)
     {
-        Plays("TrollLv9", script, dies, "PlayerRope");
+        Plays("TrollLv9", script, "PlayerRope", dies);
     }
 
     [Theory]
@@ -61,7 +49,7 @@ public class TrollLevelsBTests : LevelTest
     [InlineData(3, "Player")]
     public void Troll10_ThePushedBallHitsTheRunnerOrComesBack(int script, string dies)
     {
-        Plays("TrollLv10", script, dies, "PlayerRun");
+        Plays("TrollLv10", script, "PlayerRun", dies);
     }
 
     [Theory]
@@ -73,7 +61,7 @@ public class TrollLevelsBTests : LevelTest
     [InlineData(6, "PlayerGun")]
     public void Troll11_TheAxeOrTheBallHitsTheGunmanUnlessAShotTurnsTheAxeBack(int script, string dies)
     {
-        Plays("TrollLv11", script, dies, "PlayerGun");
+        Plays("TrollLv11", script, "PlayerGun", dies);
     }
 
     [Theory]
@@ -88,7 +76,7 @@ public class TrollLevelsBTests : LevelTest
     [InlineData("StoryLv41", "PlayerRight", "PlayerRight")]
     public void StoryLevelsReuseATrollManagerWithTheirScenario(string scene, string dies, string pick)
     {
-        Plays(scene, 0, dies, pick);
+        Plays(scene, 0, pick, dies);
     }
 
     [Fact]
