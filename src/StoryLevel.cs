@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// A story level whose scenario is one scripted death (Story5, Story36, Story47 to Story50): after
-/// the intro the player picks; Play then kills enamy, the character the scene sets, and the result
-/// judges that death.
+/// A story level whose scenario is one scripted outcome (Story5, Story7, Story36, Story47 to
+/// Story50): after the intro the player picks; a second after Play the outcome comes about, by
+/// default the death of enamy, the character the scene sets, and the result judges that death.
 /// </summary>
 public abstract class StoryLevel<T> : MonoBehaviour where T : StoryLevel<T>
 {
@@ -34,6 +34,10 @@ public abstract class StoryLevel<T> : MonoBehaviour where T : StoryLevel<T>
     IEnumerator Delay()
     {
         yield return new WaitForSeconds(1f);
+        Outcome();
+    }
+    protected virtual void Outcome()
+    {
         enamy.Ondie();
         enamy.OnDieFocore3D(new Vector3(0, 0, 0));
     }

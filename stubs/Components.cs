@@ -145,7 +145,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        readonly HashSet<string> triggers = new HashSet<string>();
         readonly Dictionary<AvatarIKGoal, Vector3> ikPositions = new Dictionary<AvatarIKGoal, Vector3>();
         readonly Dictionary<AvatarIKGoal, float> ikWeights = new Dictionary<AvatarIKGoal, float>();
         public float speed = 1f;
@@ -155,8 +154,8 @@ namespace UnityEngine
         public readonly List<string> triggersSet = new List<string>();
 
         public void Play(string stateName) { state = stateName; }
-        public void SetTrigger(string name) { triggers.Add(name); triggersSet.Add(name); }
-        public bool IsTriggerSet(string name) { return triggers.Contains(name); }
+        public void SetTrigger(string name) { triggersSet.Add(name); }
+        public bool IsTriggerSet(string name) { return triggersSet.Contains(name); }
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }

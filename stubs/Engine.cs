@@ -91,6 +91,8 @@ namespace UnityEngine
             var gone = new List<MonoBehaviour>();
             void Walk(Transform t)
             {
+                // A child that was inactive already was off before: it gets no second OnDisable.
+                if (t != go.transform && !t.gameObject.activeSelfValue) return;
                 foreach (Component c in t.gameObject.components) if (c is MonoBehaviour mb) gone.Add(mb);
                 foreach (Transform child in t.children) Walk(child);
             }

@@ -44,10 +44,16 @@ namespace UnityEngine
         }
         public static void Register(string path, Object asset) { Resources.registered[path] = asset; }
 
-        // Everything goes: objects, kept ones too, pending calls, time, scene handlers and assets.
+        // Everything goes: objects, kept ones too, pending calls, time, scene handlers, assets, the
+        // screen size and what the stand-ins kept of the services' calls.
         public static void Reset()
         {
             Engine.Clear();
+            Social.scores.Clear();
+            AndroidJavaObject.calls.Clear();
+            ScreenCapture.requested.Clear();
+            Screen.width = 1080;
+            Screen.height = 1920;
             SceneManager.ClearHandlers();
             SceneManager.active = default(Scene);
             Resources.registered.Clear();
@@ -56,7 +62,8 @@ namespace UnityEngine
             Time.timeScale = 1f;
             Time.fixedDeltaTime = Time.step;
         }
-        // A new run of the program: a reset, and PlayerPrefs read again from their file.
-        public static void Restart() { Reset(); PlayerPrefs.Load(); }
+        // A new run of the program after it quit: PlayerPrefs written (Unity writes them at quit), a reset,
+        // and PlayerPrefs read again from their file.
+        public static void Restart() { PlayerPrefs.Save(); Reset(); PlayerPrefs.Load(); }
     }
 }

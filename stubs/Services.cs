@@ -7,7 +7,6 @@ using System.Net;
 using System.Net.Http;
 using System.Text.Json;
 using System.Threading.Tasks;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
