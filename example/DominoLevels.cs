@@ -206,8 +206,9 @@ public static class DominoLevels
     static int fallen;
 
     // After Play: once every crane has let go, one contact of the fall a frame. A hit sets both bodies
-    // moving (the mover spinning) and carries the mover onto what it hits, both get the collision; a
-    // pass carries the mover into the zone, which gets the trigger. Public for tests that watch the fall.
+    // moving (the mover spinning) and carries the mover onto what it hits, both get the collision
+    // (LevelPlay.Hit); a pass carries the mover into the zone, both get the trigger (LevelPlay.Enter).
+    // Public for tests that watch the fall.
     public static void Fall()
     {
         if (fallen == 0 && Array.Exists(GameObject.FindGameObjectsWithTag("crane"), c => !c.GetComponent<Animator>().IsTriggerSet("nha"))) return;
@@ -215,16 +216,14 @@ public static class DominoLevels
         string step = fall[fallen++];
         int at = step.IndexOfAny(new[] { '>', ':' });
         GameObject a = GameObject.Find(step.Substring(0, at)), b = GameObject.Find(step.Substring(at + 1));
-        a.transform.position = b.transform.position;
         if (step[at] == ':')
         {
-            b.SendMessage("OnTriggerEnter2D", a.GetComponent<Collider2D>());
+            LevelPlay.Enter(a, b);
             return;
         }
         foreach (GameObject body in new[] { a, b })
             if (body.GetComponent<Rigidbody2D>()) body.GetComponent<Rigidbody2D>().velocity = new Vector2(3f, -1f);
         a.GetComponent<Rigidbody2D>().angularVelocity = -360f;
-        b.SendMessage("OnCollisionEnter2D", new Collision2D(a));
-        a.SendMessage("OnCollisionEnter2D", new Collision2D(b));
+        LevelPlay.Hit(a, b);
     }
 }

@@ -1,8 +1,8 @@
 // The host's part in a level scene that the menu has loaded: it plays the level as a person would
 // (the intro ends, a tap on a character, a tap on Play), does what the level's clips and physics
 // would do in the intro and once Play is tapped (each group's steps), prints what the screens show,
-// and goes back to the menu. The clips' and physics' parts that several groups' steps share are here too (Fly, Hit,
-// Advance, Walk, Drive).
+// and goes back to the menu. The clips' and physics' parts that several groups' steps share are here too (Fly,
+// MoveBullets, Hit, Enter, Advance, Walk, Drive), and the record of what the host has delivered in the scene (Once).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,7 +14,11 @@ public static class LevelPlay
     // Per frame, in the intro and after Play, what each level's clips and physics do, by scene (the
     // groups register them); a level not listed only runs its scripts.
     internal static readonly Dictionary<string, Action> scenarios = new Dictionary<string, Action>();
-    static readonly HashSet<GameObject> delivered = new HashSet<GameObject>();
+    // What the host has delivered in this scene (contacts, triggers, clip events), by a key the steps
+    // choose, so that each goes once; a new scene starts with none (LevelScenes.Make).
+    internal static readonly HashSet<object> delivered = new HashSet<object>();
+    // Whether the key is new (it is recorded): what it stands for is to be delivered now.
+    internal static bool Once(object key) { return delivered.Add(key); }
 
     // Bullets fly straight at the target at their body's speed; on arrival both sides get the trigger.
     public static void Fly(string target)
@@ -26,19 +30,36 @@ public static class LevelPlay
             b.transform.position = Vector3.MoveTowards(b.transform.position, to.transform.position, b.GetComponent<Rigidbody2D>().velocity.magnitude * Time.deltaTime);
             if (b.transform.position != to.transform.position) continue;
             delivered.Add(b);
-            to.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>());
-            b.SendMessage("OnTriggerEnter2D", to.GetComponent<Collider2D>());
+            Enter(b, to);
         }
     }
 
-    // A body that a clip or a throw carries onto the target lands there; both sides get the contact.
-    public static void Hit(GameObject body, string target)
+    // Bullets go straight on at their body's velocity (Drive); returned, for the steps that see what they reach.
+    public static GameObject[] MoveBullets()
     {
-        if (!delivered.Add(body)) return;
-        GameObject to = GameObject.Find(target);
+        GameObject[] bullets = GameObject.FindGameObjectsWithTag("bullet");
+        foreach (GameObject b in bullets) Drive(b.GetComponent<Rigidbody2D>());
+        return bullets;
+    }
+
+    // A body that a clip, a throw or a roll carries onto the target lands there; both sides get the
+    // contact, once for each body and target.
+    public static void Hit(GameObject body, string target) { Hit(body, GameObject.Find(target)); }
+    public static bool Hit(GameObject body, GameObject to)
+    {
+        if (!Once((body, to))) return false;
         body.transform.position = to.transform.position;
         to.SendMessage("OnCollisionEnter2D", new Collision2D(body));
         body.SendMessage("OnCollisionEnter2D", new Collision2D(to));
+        return true;
+    }
+
+    // A body that moves into a trigger zone: both sides get OnTriggerEnter2D with the other's collider.
+    public static void Enter(GameObject body, GameObject zone)
+    {
+        body.transform.position = zone.transform.position;
+        zone.SendMessage("OnTriggerEnter2D", body.GetComponent<Collider2D>());
+        body.SendMessage("OnTriggerEnter2D", zone.GetComponent<Collider2D>());
     }
 
     // A clip's root motion: it carries the character's model along its facing (x), pace units a second.
@@ -106,7 +127,6 @@ public static class LevelPlay
     }
     static bool RunUntil(Func<bool> done, float seconds)
     {
-        delivered.Clear();
         scenarios.TryGetValue(SceneManager.GetActiveScene().name, out Action step);
         return Host.RunUntil(() =>
         {

@@ -17,12 +17,20 @@
 //                                               "GunMain" hidden, the bullet prefab), facing left
 //   ChooseEnamy Marker(target)                  the choice marker on a choosable character: the pick
 //                                               and the recorded death (choseUi) go through it
-//   GameObject Bullet()                         the bullet prefab (tag "bullet") that guns Instantiate
-//   GameObject Gun(name)                        a gun: 0 its barrel, whose 0 is the muzzle
+//   GameObject Gun(name, on)                    a gun (a root, or a child of on): 0 its barrel, whose 0 is the muzzle
+//   GameObject Bat(name)                        a bat: 0 the handle, its 0 the head that flies off
+//   GameObject Ball(name, position, components...) a ball (CircleCollider2D) tagged "ball", as the contacts test
+//   Rope       RopeOf(name, holder, segments...) a Rope drawn by its line from the holder, of hinged segments
+//                                               tagged "rope" at the points given; a cut takes out segment 0
+//   Transform  Army(name, x, count)             fighters standing from x on, under a holder the scene keeps
+//                                               inactive until a script shows it
 //   Transform  Point(name, x, y)                an empty point the scripts compare positions against
 //   Transform  Door(name, x)                    a door: 0 closed, 1 open (hidden)
 //   GameObject Off(name, components...)         an object the scene holds inactive until a script shows it
 //                                               (not a root: never activated with them)
+//   Text       Label(parent, name)              a child with a Text
+//   GameObject Hidden(go)                       go, made inactive
+// The prefab assets the scripts copy (bullet, ax2D...) are internal fields.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -53,6 +61,7 @@ public static class LevelScenes
     public static void Make(string scene)
     {
         roots.Clear();
+        LevelPlay.delivered.Clear();
         Frame();
         if (levels.TryGetValue(scene, out Action level)) level();
         foreach (GameObject go in roots) go.SetActive(true);
@@ -60,9 +69,7 @@ public static class LevelScenes
 
     public static GameObject Root(string name, params Type[] components)
     {
-        var go = new GameObject(name, Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new[] { typeof(RectTransform) } : Type.EmptyTypes);
-        go.SetActive(false);
-        foreach (Type t in components) if (t != typeof(RectTransform)) go.AddComponent(t);
+        GameObject go = Off(name, components);
         roots.Add(go);
         return go;
     }
@@ -75,12 +82,12 @@ public static class LevelScenes
         return go;
     }
 
-    internal static Text Label(GameObject parent, string name)
+    public static Text Label(GameObject parent, string name)
     {
         return Child(parent, name, typeof(Text)).GetComponent<Text>();
     }
 
-    internal static GameObject Hidden(GameObject go)
+    public static GameObject Hidden(GameObject go)
     {
         go.SetActive(false);
         return go;
@@ -109,9 +116,11 @@ public static class LevelScenes
             bullet.GetComponent<Bullet>().speed = 20f;
             bullet.GetComponent<Bullet>().isLine = true;
             bullet.GetComponent<Bullet>().bullet = Host.Asset("BulletHit");
-            ax2D = Host.Asset("Ax2D", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Ax2D));
+            // The thrown axe: solid once its box is no longer a trigger; ManagerTroll11 turns the circle on.
+            ax2D = Host.Asset("Ax2D", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(CircleCollider2D), typeof(Ax2D));
             ax2D.tag = "ball";
             ax2D.GetComponent<BoxCollider2D>().isTrigger = true;
+            ax2D.GetComponent<CircleCollider2D>().enabled = false;
         }
         Host.Register("icon", icon);
 
@@ -276,13 +285,48 @@ public static class LevelScenes
         return choose;
     }
 
-    public static GameObject Bullet() { return bullet; }
-
-    public static GameObject Gun(string name)
+    public static GameObject Gun(string name, GameObject on = null)
     {
-        GameObject gun = Root(name);
+        GameObject gun = on ? Child(on, name) : Root(name);
         Child(Child(gun, "Barrel"), "Muzzle");
         return gun;
+    }
+
+    public static GameObject Bat(string name)
+    {
+        GameObject bat = Root(name);
+        Child(Child(bat, "Handle"), "Head");
+        return bat;
+    }
+
+    public static GameObject Ball(string name, Vector3 position, params Type[] components)
+    {
+        GameObject ball = Root(name, components);
+        ball.AddComponent<CircleCollider2D>();
+        ball.tag = "ball";
+        ball.transform.position = position;
+        return ball;
+    }
+
+    public static Rope RopeOf(string name, Transform holder, params Vector3[] segments)
+    {
+        Rope rope = Root(name, typeof(LineRenderer), typeof(Rope)).GetComponent<Rope>();
+        rope.line = rope.GetComponent<LineRenderer>();
+        rope.tagetLeft = holder;
+        for (int i = 0; i < segments.Length; i++)
+        {
+            GameObject segment = Child(rope.gameObject, "Segment" + i, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(HingeJoint2D));
+            segment.tag = "rope";
+            segment.transform.position = segments[i];
+        }
+        return rope;
+    }
+
+    public static Transform Army(string name, float x, int count)
+    {
+        Transform army = Off(name).transform;
+        for (int i = 0; i < count; i++) Fighter(name + i, x + i).transform.SetParent(army, true);
+        return army;
     }
 
     public static Transform Point(string name, float x, float y = 0f)
@@ -302,9 +346,9 @@ public static class LevelScenes
 
     public static GameObject Off(string name, params Type[] components)
     {
-        var go = new GameObject(name);
+        var go = new GameObject(name, Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new[] { typeof(RectTransform) } : Type.EmptyTypes);
         go.SetActive(false);
-        foreach (Type t in components) go.AddComponent(t);
+        foreach (Type t in components) if (t != typeof(RectTransform)) go.AddComponent(t);
         return go;
     }
 }

@@ -15,53 +15,45 @@ public static class MainScene
     public static void Make()
     {
         // The menu: UImanagerMain and every child it reads.
-        var canvas = new GameObject("Canvas", typeof(RectTransform));
-        canvas.SetActive(false);
-        var menu = canvas.AddComponent<UImanagerMain>();
-        menu.coinsTxt = Child(canvas, "Coins", typeof(Text)).GetComponent<Text>();
-        menu.coinsAdd = Child(canvas, "CoinsAdd", typeof(Text)).GetComponent<Text>();
-        menu.coinsAdd.gameObject.SetActive(false);
-        menu.bestComBoSTR = Child(canvas, "BestStory", typeof(Text)).GetComponent<Text>();
-        menu.bestComBoDM = Child(canvas, "BestDomino", typeof(Text)).GetComponent<Text>();
+        GameObject canvas = Off("Canvas", typeof(RectTransform), typeof(UImanagerMain));
+        var menu = canvas.GetComponent<UImanagerMain>();
+        menu.coinsTxt = Label(canvas, "Coins");
+        menu.coinsAdd = Label(canvas, "CoinsAdd");
+        Hidden(menu.coinsAdd.gameObject);
+        menu.bestComBoSTR = Label(canvas, "BestStory");
+        menu.bestComBoDM = Label(canvas, "BestDomino");
         // The domino mode button stays greyed out, with its lock (child 2), until the first story run.
         menu.btnDominoMod = Child(canvas, "BtnDomino", typeof(Image), typeof(Button));
         menu.btnDominoMod.GetComponent<Button>().interactable = false;
         menu.btnDominoMod.GetComponent<Image>().color = Grey;
-        Child(menu.btnDominoMod, "Text", typeof(Text)).GetComponent<Text>().color = Grey;
+        Label(menu.btnDominoMod, "Text").color = Grey;
         Child(menu.btnDominoMod, "Icon", typeof(Image));
         Child(menu.btnDominoMod, "Lock", typeof(Image));
-        menu.btnKey = Child(canvas, "BtnKey", typeof(Image), typeof(Button));
-        menu.btnKey.SetActive(false);
+        menu.btnKey = Hidden(Child(canvas, "BtnKey", typeof(Image), typeof(Button)));
         menu.btnADS = Child(canvas, "BtnADS", typeof(Image), typeof(Button));
         menu.removeads = Child(canvas, "BtnRemoveAds", typeof(Image), typeof(Button));
 
         // The level list panel: the mode menu (Play now / Open list) and the two lists of 30 buttons.
-        menu.panelLis = Child(canvas, "PanelList");
-        menu.panelLis.SetActive(false);
-        menu.textShowOnList = Child(menu.panelLis, "TextShowOnList", typeof(Text)).GetComponent<Text>();
-        menu.panelMenuStory = Child(menu.panelLis, "PanelMenu");
-        menu.panelMenuStory.SetActive(false);
-        Child(menu.panelMenuStory, "Title", typeof(Text));
+        menu.panelLis = Hidden(Child(canvas, "PanelList"));
+        menu.textShowOnList = Label(menu.panelLis, "TextShowOnList");
+        menu.panelMenuStory = Hidden(Child(menu.panelLis, "PanelMenu"));
+        Label(menu.panelMenuStory, "Title");
         menu.panelLislevel = List(menu.panelLis, "ListDomino");
         menu.panelLislevelStory = List(menu.panelLis, "ListStory");
 
-        menu.showNotInoughMoney = Child(canvas, "PanelNotEnoughMoney");
-        menu.showNotInoughMoney.SetActive(false);
-        menu.ratingPanel = Child(canvas, "PanelRating");
-        menu.ratingPanel.SetActive(false);
+        menu.showNotInoughMoney = Hidden(Child(canvas, "PanelNotEnoughMoney"));
+        menu.ratingPanel = Hidden(Child(canvas, "PanelRating"));
         // The shop: child 2 holds its two tabs (coins, remove ads).
-        menu.shop = Child(canvas, "Shop");
-        menu.shop.SetActive(false);
+        menu.shop = Hidden(Child(canvas, "Shop"));
         Child(menu.shop, "Background", typeof(Image));
         Child(menu.shop, "Close", typeof(Button));
-        GameObject tabs = Child(menu.shop, "Tabs");
-        tabs.SetActive(false);
-        Child(tabs, "TabCoins").SetActive(false);
-        Child(tabs, "TabRemoveAds").SetActive(false);
+        GameObject tabs = Hidden(Child(menu.shop, "Tabs"));
+        Hidden(Child(tabs, "TabCoins"));
+        Hidden(Child(tabs, "TabRemoveAds"));
 
         // The free key gift: its countdown label, the ad button that takes time off, the key particle prefab.
         GameObject giftKey = Child(canvas, "GiftKey", typeof(Animator));
-        Text giftTime = Child(giftKey, "Time", typeof(Text)).GetComponent<Text>();
+        Text giftTime = Label(giftKey, "Time");
         GameObject giftAds = Child(giftKey, "BtnAds", typeof(Button));
         if (!keyParticle) keyParticle = Host.Asset("KeyParticle");
         var gift = giftKey.AddComponent<TimeDelayGetKey>();
@@ -69,22 +61,19 @@ public static class MainScene
         gift.adsbtn = giftAds;
         gift.keyPaticall = keyParticle;
 
-        GameObject fps = Child(canvas, "FPS", typeof(Text));
-        fps.AddComponent<FPS>().SHOW = fps.GetComponent<Text>();
+        Text fps = Label(canvas, "FPS");
+        fps.gameObject.AddComponent<FPS>().SHOW = fps;
 
         GameObject sound = MakeSoundManager();
 
         // Kept across loads by AdManager; a later copy (the next visit of Main) removes itself.
-        var kept = new GameObject("AdManager");
-        kept.SetActive(false);
-        kept.AddComponent<AdManager>();
+        GameObject kept = Off("AdManager", typeof(AdManager));
         // The remote settings: GAME_SETTINGS_URL, else a file that cannot exist (nothing changes).
         kept.AddComponent<LoadAPIID>().linkId = Environment.GetEnvironmentVariable("GAME_SETTINGS_URL") ?? "file:///dev/null/settings.json";
         kept.AddComponent<LeaderboardController>();
 
-        var cmh = new GameObject("Cmh");
-        cmh.SetActive(false);
-        cmh.AddComponent<Cmh>().snap = false;
+        GameObject cmh = Off("Cmh", typeof(Cmh));
+        cmh.GetComponent<Cmh>().snap = false;
 
         foreach (GameObject root in new[] { canvas, sound, kept, cmh }) root.SetActive(true);
     }
@@ -93,9 +82,8 @@ public static class MainScene
     // pool's holder with three; the pool lists start empty, as Unity's serializer gives them.
     public static GameObject MakeSoundManager()
     {
-        var go = new GameObject("SoundManager");
-        go.SetActive(false);
-        var sound = go.AddComponent<SoundManager>();
+        GameObject go = Off("SoundManager", typeof(SoundManager));
+        var sound = go.GetComponent<SoundManager>();
         foreach (FieldInfo f in typeof(SoundManager).GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
             if (f.FieldType == typeof(AudioSource)) f.SetValue(sound, Child(go, f.Name, typeof(AudioSource)).GetComponent<AudioSource>());
@@ -114,15 +102,14 @@ public static class MainScene
     // Play/price box with 0 its text, 1 the lock (shown until the list finds the level unlocked), 2 the coin.
     static GameObject List(GameObject panel, string name)
     {
-        GameObject list = Child(panel, name);
-        list.SetActive(false);
+        GameObject list = Hidden(Child(panel, name));
         GameObject content = Child(list, "Content");
         for (int i = 1; i <= 30; i++)
         {
             GameObject button = Child(content, "Level" + i, typeof(Image), typeof(Button));
-            Child(button, "Label", typeof(Text));
+            Label(button, "Label");
             GameObject box = Child(button, "Play", typeof(Image));
-            Child(box, "Price", typeof(Text));
+            Label(box, "Price");
             Child(box, "Lock", typeof(Image));
             Child(box, "Coin", typeof(Image));
         }

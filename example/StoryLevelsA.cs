@@ -6,11 +6,9 @@
 // The clips' walks and the driven bodies are LevelPlay's (Walk, Drive); in these levels the walk clip
 // carries a character 4 units a second, as the run clip does.
 //
-// Shared, for every group (internal):
+// Shared with the other groups (internal):
 //   TNT  Tnt(go)        makes go a TNT crate: sprite, box collider, the blast's circle trigger (off, radius 2),
-//                       sound, and the blast prefab Boom
-//   void Blast(path)    while that crate's blast trigger is on, each Player whose collider is on and stands
-//                       within its radius gets the trigger (once)
+//                       sound, and the blast prefab Boom (one asset, made once)
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,24 +18,22 @@ using static LevelScenes;
 public static class StoryLevelsA
 {
     static GameObject boom;
-    // What the host has delivered in this scene (triggers, animation events), so each goes once.
-    static readonly HashSet<object> done = new HashSet<object>();
 
     public static void Register(Dictionary<string, Action> levels, Dictionary<string, Action> scenarios)
     {
-        levels["StoryLv1"] = Fresh(StoryLv1);
+        levels["StoryLv1"] = StoryLv1;
         // Story1: the neighbour runs the TNT over to the dancer and walks back; it blows under the dancer.
         scenarios["StoryLv1"] = () =>
             {
                 Walk("PlayerSlip");
                 Blast("Tnt/TNT");
             };
-        levels["StoryLv2"] = Fresh(StoryLv2);
+        levels["StoryLv2"] = StoryLv2;
         // Story2: the messenger's clip ends the intro; the boy walks to his stand, the rocket flies
         // (GunVacVai) onto the girl and blows.
         scenarios["StoryLv2"] = () =>
             {
-                if (Messenger.instance && Messenger.instance.GetComponent<Animator>().enabled && done.Add(Messenger.instance))
+                if (Messenger.instance && Messenger.instance.GetComponent<Animator>().enabled && Once(Messenger.instance))
                     Messenger.instance.SendMessage("MessenderOn1");
                 Walk("PlayerBoy", walking: 4f);
                 GameObject rocket = GameObject.Find("Rocket");
@@ -45,7 +41,7 @@ public static class StoryLevelsA
                     Hit(rocket, "PlayerGirl");
                 Blast("Rocket");
             };
-        levels["StoryLv3"] = Fresh(StoryLv3);
+        levels["StoryLv3"] = StoryLv3;
         // Story3: bike and car go by their velocity, the girl walks to the car, the boy to the road.
         scenarios["StoryLv3"] = () =>
             {
@@ -53,25 +49,23 @@ public static class StoryLevelsA
                 Walk("PlayerGirl", walking: 4f);
                 Walk("PlayerBoy", walking: 4f);
             };
-        levels["StoryLv4"] = Fresh(StoryLv4);
+        levels["StoryLv4"] = StoryLv4;
         // Story4: the runner runs to the toilet, later walks away and blows it up.
         scenarios["StoryLv4"] = () =>
             {
                 Walk("WcBoyTuc", walking: 4f);
                 Blast("Bom/TNT");
             };
-        levels["StoryLv5"] = Fresh(Victim<Story5>);
-        levels["StoryLv7"] = Fresh(StoryLv7);
+        levels["StoryLv5"] = Victim<Story5>;
+        levels["StoryLv7"] = StoryLv7;
         // Story7: the TNT blows on its own; its blast reaches whoever stands in it.
         scenarios["StoryLv7"] = () => Blast("TNT");
-        levels["StoryLv36"] = Fresh(Victim<Story36>);
-        levels["StoryLv47"] = Fresh(Victim<Story47>);
-        levels["StoryLv48"] = Fresh(Victim<Story48>);
-        levels["StoryLv49"] = Fresh(Victim<Story49>);
-        levels["StoryLv50"] = Fresh(Victim<Story50>);
+        levels["StoryLv36"] = Victim<Story36>;
+        levels["StoryLv47"] = Victim<Story47>;
+        levels["StoryLv48"] = Victim<Story48>;
+        levels["StoryLv49"] = Victim<Story49>;
+        levels["StoryLv50"] = Victim<Story50>;
     }
-
-    static Action Fresh(Action make) { return () => { done.Clear(); make(); }; }
 
     // Story level 1 (Story1): a dancer by his speaker, a neighbour (PlayerSlip) who brings TNT over.
     static void StoryLv1()
@@ -220,14 +214,16 @@ public static class StoryLevelsA
         return tnt;
     }
 
-    internal static void Blast(string path)
+    // While that crate's blast trigger is on, each Player whose collider is on and stands within its radius
+    // gets the trigger (once).
+    static void Blast(string path)
     {
         GameObject tnt = GameObject.Find(path);
         if (!tnt || !tnt.GetComponent<CircleCollider2D>().enabled) return;
         foreach (GameObject p in GameObject.FindGameObjectsWithTag("Player"))
         {
             Collider2D body = p.GetComponent<Collider2D>();
-            if (body && body.enabled && Vector2.Distance(p.transform.position, tnt.transform.position) <= tnt.GetComponent<CircleCollider2D>().radius && done.Add(p))
+            if (body && body.enabled && Vector2.Distance(p.transform.position, tnt.transform.position) <= tnt.GetComponent<CircleCollider2D>().radius && Once(p))
                 tnt.SendMessage("OnTriggerEnter2D", body);
         }
     }

@@ -1,9 +1,9 @@
 // The host's part for story levels 6 and 8 to 16 (and 33, which plays Story14 too): each level's
-// objects, as its scene would hold them (made with LevelScenes' shared makers), and what its clips and
-// physics do once Play is tapped. The walk and run clips that carry the characters in the intros and
-// after Play are stood in for by WalkClip on each walking character's model, not by LevelPlay's Walk:
-// their intros are run to the choice without the host's steps, and the clips here keep the way they set
-// off, at the Animator's speed.
+// objects, as its scene would hold them (made with LevelScenes' shared makers, level 13 with
+// StoryLevelsC's woodcutters), and what its clips and physics do once Play is tapped (LevelPlay runs
+// the same steps through the intro too). The walk and run clips that carry the characters in the
+// intros and after Play are stood in for by WalkClip on each walking character's model, not by
+// LevelPlay's Walk: the clips here keep the way they set off, at the Animator's speed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,7 +13,7 @@ using static LevelScenes;
 public static class StoryLevelsB
 {
     // Prefabs the scripts copy: kept across loads, made again after an engine reset.
-    static GameObject fart, chip;
+    static GameObject fart;
 
     public static void Register(Dictionary<string, Action> levels, Dictionary<string, Action> scenarios)
     {
@@ -32,13 +32,9 @@ public static class StoryLevelsB
         // Story11: the first shot comes while he leaps (Blend 5) and flies on to the wall; the next finds him.
         scenarios["StoryLv11"] = () => Fly(Story11.instance.enamyMain.amin.GetFloat("Blend") == 5f ? "Wall" : "EnamyMain");
         levels["StoryLv12"] = StoryLv12;
-        levels["StoryLv13"] = StoryLv13;
-        // Story13: the freed ragdoll's hips fall.
-        scenarios["StoryLv13"] = () =>
-            {
-                Transform hips = Story13.instance.enamy1.body3D[0].transform;
-                if (hips.GetComponent<Rigidbody>().constraints == RigidbodyConstraints.None) hips.position += new Vector3(0f, -3f * Time.deltaTime, 0f);
-            };
+        // Story13 is the woodcutters' scene (as Story17's): the freed ragdoll falls.
+        levels["StoryLv13"] = () => StoryLevelsC.Woodcutters(typeof(Story13));
+        scenarios["StoryLv13"] = () => StoryLevelsC.Fall(Story13.instance.enamy1);
         levels["StoryLv14"] = levels["StoryLv33"] = StoryLv33;
         // Story14: the gunman's bullets fly at the wall; the axe lands on the gunman once it is solid.
         scenarios["StoryLv14"] = scenarios["StoryLv33"] = () =>
@@ -192,25 +188,6 @@ public static class StoryLevelsB
         story.bcBoy = Point("BcBoy", 3f);
         story.sound = Root("Sound");
         foreach (Playerlv3 p in new[] { story.girl, story.boy, story.boyMain }) Marker(p.transform);
-    }
-
-    // Story13: two woodcutters; after Play the trees fall and enamy1 drops below checkDie.
-    static void StoryLv13()
-    {
-        if (!chip) chip = Host.Asset("Chip");
-        Story13 story = Root("Story13", typeof(Story13)).GetComponent<Story13>();
-        story.enamy1 = Character("Enamy1", new Vector3(-2f, 0f, 0f));
-        story.enamy2 = Character("Enamy2", new Vector3(2f, 0f, 0f));
-        story.sword = Root("Sword");
-        story.sword1 = Root("Sword1");
-        story.efct = chip;
-        story.wood1 = Root("Wood1");
-        story.wood2 = Root("Wood2");
-        story.efctP1 = Point("Tree1", -1f, 1f);
-        story.efctP2 = Point("Tree2", 1f, 1f);
-        story.checkDie = Point("CheckDie", 0f, -1.5f);
-        Marker(story.enamy1.transform);
-        Marker(story.enamy2.transform);
     }
 
     // Story level 33 plays Story14 (as level 14 does): the player throws an axe while a gunman fires

@@ -2,12 +2,12 @@
 // them (made with LevelScenes' shared makers), and what its clips and physics do once Play is tapped.
 // These levels' intros are cutscenes that wait on where clips carry the characters, so each level's
 // step below reads the stage its script waits in and does the clip's or the physics' part; it is the
-// level's scenario after Play, and the host runs the same step through the intro.
+// level's scenario after Play, and the host runs the same step through the intro. The woodcutters' scene
+// and the ragdoll's fall serve StoryLevelsB's level 13 too (internal).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using static LevelPlay;
 using static LevelScenes;
 
@@ -54,7 +54,7 @@ public static class StoryLevelsC
     }
 
     // A freed ragdoll (OnDieFocore3D) falls: its hips go with their body's velocity under gravity.
-    static void Fall(Playerlv3 p)
+    internal static void Fall(Playerlv3 p)
     {
         Rigidbody hips = p.body3D[0].GetComponent<Rigidbody>();
         if (hips.constraints != RigidbodyConstraints.None) return;
@@ -89,8 +89,8 @@ public static class StoryLevelsC
         return Enumerable.Range(0, count).Select(i => Character(name + i, new Vector3(x, y, 0f))).ToList();
     }
 
-    // Story17 and Story31 (the same scene): two woodcutters chop a tree; Play fells it on the first.
-    static void Woodcutters(Type script)
+    // Story17, Story31 and Story13 (the same scene): two woodcutters chop a tree; Play fells it on the first.
+    internal static void Woodcutters(Type script)
     {
         Playerlv3 cutter1 = Character("Woodcutter1", new Vector3(-2f, 0f, 0f));
         Playerlv3 cutter2 = Character("Woodcutter2", new Vector3(2f, 0f, 0f));
@@ -250,8 +250,7 @@ public static class StoryLevelsC
         fist.isBlack = true;
         QuanDanhNhauCamGay bat = Fighter("BatBrawler", -2f, -3f).gameObject.AddComponent<QuanDanhNhauCamGay>();
         bat.taget = ground;
-        bat.bat = Root("Bat");
-        Child(Child(bat.bat, "Grip"), "Head");
+        bat.bat = Bat("Bat");
         Fighter("Coward", 3.5f, -3f).gameObject.AddComponent<QuanSo>().tageDie = ground;
     }
 

@@ -45,7 +45,7 @@ public static class StoryLevelsD
             Story45 s = Story45.instance;
             Walk(new[] { s.playerBlack, s.playerBlue, s.playerBlue1, s.playerBlack1, s.playerBlue2 }.Concat(s.quan));
             Drive(s.xe.GetComponent<Rigidbody2D>());
-            foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet")) Drive(b.GetComponent<Rigidbody2D>());
+            MoveBullets();
         };
         levels["StoryLv46"] = StoryLv46;
         scenarios["StoryLv46"] = () =>
@@ -74,44 +74,17 @@ public static class StoryLevelsD
         return p.icon && p.icon.transform.GetChild(0).Find("het").gameObject.activeSelf;
     }
 
-    // A held-inactive army of fighters standing at x.
-    static Transform Army(string name, float x, int count)
-    {
-        Transform army = Off(name).transform;
-        for (int i = 0; i < count; i++) Fighter(name + i, x + i).transform.SetParent(army, true);
-        return army;
-    }
-
-    // A bat: 0 the handle, its 0 the head that flies off.
-    static GameObject Bat(string name)
-    {
-        GameObject bat = Root(name);
-        Child(Child(bat, "Handle"), "Head");
-        return bat;
-    }
-
     // Story42: two rope pullers; KichBan cuts both ropes (three hinged segments and a line each).
     static void StoryLv42()
     {
         Story42 story = Root("Story42", typeof(Story42)).GetComponent<Story42>();
         story.playerRope = Character("PlayerRope", new Vector3(-3f, 0f, 0f)).gameObject;
         story.playerRope1 = Character("PlayerRope1", new Vector3(3f, 0f, 0f));
-        story.ball = Root("Ball", typeof(Rigidbody2D), typeof(CircleCollider2D));
-        story.ball.tag = "ball";
-        story.ball.transform.position = new Vector3(-3f, 5f, 0f);
-        story.rop1 = RopeOf("Rope1", story.playerRope.transform);
-        story.rop2 = RopeOf("Rope2", story.playerRope1.transform);
+        story.ball = Ball("Ball", new Vector3(-3f, 5f, 0f), typeof(Rigidbody2D));
+        story.rop1 = RopeOf("Rope1", story.playerRope.transform, new Vector3[3]);
+        story.rop2 = RopeOf("Rope2", story.playerRope1.transform, new Vector3[3]);
         Marker(story.playerRope.transform);
         Marker(story.playerRope1.transform);
-    }
-
-    static Rope RopeOf(string name, Transform puller)
-    {
-        Rope rope = Root(name, typeof(LineRenderer), typeof(Rope)).GetComponent<Rope>();
-        rope.line = rope.GetComponent<LineRenderer>();
-        rope.tagetLeft = puller;
-        for (int i = 0; i < 3; i++) Child(rope.gameObject, "Segment" + i, typeof(Rigidbody2D), typeof(HingeJoint2D));
-        return rope;
     }
 
     // Story43: a duel (Black0 and Blue0 run at each other), two armies brawl, then Black, Blue and
@@ -172,12 +145,11 @@ public static class StoryLevelsD
         story.xe = Root("Xe", typeof(Rigidbody2D));
         story.xe.transform.position = new Vector3(15f, 0f, 0f);
         story.xeBox = Off("XeBox");
-        story.bullet = Bullet();
+        story.bullet = bullet;
         story.tank = Point("Tank", -18f).gameObject;
         GameObject barrel = Child(Child(story.tank, "Turret"), "Barrel");
         Hidden(Child(barrel, "Shell0"));
-        GameObject shell = Hidden(Child(barrel, "Shell1", typeof(BoxCollider2D), typeof(CircleCollider2D), typeof(AudioSource), typeof(SpriteRenderer), typeof(TNT)));
-        shell.GetComponent<TNT>().Boom = Host.Asset("Boom");
+        StoryLevelsA.Tnt(Hidden(Child(barrel, "Shell1")));
         Hidden(Child(barrel, "Flash0"));
         Hidden(Child(barrel, "Flash1"));
         story.stopXe = Point("StopXe", 5f);
@@ -237,17 +209,9 @@ public static class StoryLevelsD
         Story52 story = Root("Story52", typeof(Story52)).GetComponent<Story52>();
         story.playerLeft = Fighter("PlayerLeft", -3f);
         story.playerRight = Fighter("PlayerRight", 3f);
-        story.taLeft = Falling("TaLeft", -3f);
-        story.taRight = Falling("TaRight", 3f);
+        story.taLeft = Ball("TaLeft", new Vector3(-3f, 6f, 0f), typeof(Rigidbody2D));
+        story.taRight = Ball("TaRight", new Vector3(3f, 6f, 0f), typeof(Rigidbody2D));
         Marker(story.playerLeft.transform);
         Marker(story.playerRight.transform);
-    }
-
-    static GameObject Falling(string name, float x)
-    {
-        GameObject go = Root(name, typeof(Rigidbody2D), typeof(BoxCollider2D));
-        go.tag = "ball";
-        go.transform.position = new Vector3(x, 6f, 0f);
-        return go;
     }
 }

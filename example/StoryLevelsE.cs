@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using static LevelPlay;
 using static LevelScenes;
 
@@ -26,10 +25,7 @@ public static class StoryLevelsE
                 Drive(Body("Byke"), Body("Moto"), Body("Car"));
             };
         // Story60: the shots fly at their body's velocity (the hits are the script's).
-        scenarios["StoryLv60"] = () =>
-            {
-                foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet")) Drive(b.GetComponent<Rigidbody2D>());
-            };
+        scenarios["StoryLv60"] = () => MoveBullets();
     }
 
     // Story level 56: two men walk the tracks; the train comes from the right and hits the lower one.
@@ -47,38 +43,45 @@ public static class StoryLevelsE
     // Story levels 57 and 58 share their first part: a girl walks hand in hand with a boy; a bicycle,
     // a motorbike and a car (child 0 the body, with its rider) come and stop at their points, and
     // the girl goes with each in turn; the car falls through the bridge; the others line up before it.
-    // The camera pans by itself; the fields go to the level's script by name, as its scene sets them.
-    static void Lovers(MonoBehaviour story, Dictionary<string, object> fields)
+    // The camera pans by itself; the fields are the same in both levels' scripts (set as Woodcutters
+    // does, by name at run time).
+    static void Lovers(dynamic story)
     {
-        fields["tagetIK"] = Point("TagetIK", 0f);
-        fields["playerBoyWalk"] = Character("PlayerBoyWalk", new Vector3(0f, 0f, 0f));
-        fields["playerGirl"] = Character("PlayerGirl", new Vector3(0.6f, 0f, 0f));
-        fields["camCheck1"] = Point("CamCheck1", 0.5f);
-        fields["camCheck2"] = Point("CamCheck2", 8f);
-        fields["camCheck4"] = Point("CamCheck4", 72f);
-        fields["camCheck5"] = Point("CamCheck5", 75f);
-        foreach (var (field, name, x, stop) in new[] { ("byke", "Byke", 14f, 4f), ("moto", "Moto", 40f, 30f), ("car", "Car", 70f, 68f) })
-        {
-            GameObject vehicle = Point(name, x).gameObject;
-            Child(vehicle, "Frame", typeof(Rigidbody2D));
-            fields[field] = vehicle;
-            fields["taget" + name] = Point("Taget" + name, stop);
-            fields["playerBoy" + name] = Character("PlayerBoy" + name, new Vector3(x, 0f, 0f));
-        }
-        ((GameObject)fields["car"]).AddComponent<AudioSource>();
-        GameObject bridge = Point("Cau", 90f).gameObject;
+        story.tagetIK = Point("TagetIK", 0f);
+        Playerlv3 walk = story.playerBoyWalk = Character("PlayerBoyWalk", new Vector3(0f, 0f, 0f));
+        Playerlv3 girl = story.playerGirl = Character("PlayerGirl", new Vector3(0.6f, 0f, 0f));
+        story.camCheck1 = Point("CamCheck1", 0.5f);
+        story.camCheck2 = Point("CamCheck2", 8f);
+        story.camCheck4 = Point("CamCheck4", 72f);
+        story.camCheck5 = Point("CamCheck5", 75f);
+        story.byke = Vehicle("Byke", 14f);
+        story.tagetByke = Point("TagetByke", 4f);
+        Playerlv3 byke = story.playerBoyByke = Character("PlayerBoyByke", new Vector3(14f, 0f, 0f));
+        story.moto = Vehicle("Moto", 40f);
+        story.tagetMoto = Point("TagetMoto", 30f);
+        Playerlv3 moto = story.playerBoyMoto = Character("PlayerBoyMoto", new Vector3(40f, 0f, 0f));
+        GameObject car = story.car = Vehicle("Car", 70f);
+        story.tagetCar = Point("TagetCar", 68f);
+        story.playerBoyCar = Character("PlayerBoyCar", new Vector3(70f, 0f, 0f));
+        car.AddComponent<AudioSource>();
+        GameObject bridge = story.cau = Point("Cau", 90f).gameObject;
         Child(bridge, "Left").transform.localPosition = new Vector3(-1.5f, 0f, 0f);
         Child(bridge, "Right").transform.localPosition = new Vector3(1.5f, 0f, 0f);
-        fields["cau"] = bridge;
-        foreach (var field in fields) story.GetType().GetField(field.Key).SetValue(story, field.Value);
-        foreach (string field in new[] { "playerGirl", "playerBoyWalk", "playerBoyByke", "playerBoyMoto" })
-            Marker(((Playerlv3)fields[field]).transform);
+        foreach (Playerlv3 p in new[] { girl, walk, byke, moto }) Marker(p.transform);
+    }
+
+    // A vehicle at x: child 0 its body.
+    static GameObject Vehicle(string name, float x)
+    {
+        GameObject vehicle = Point(name, x).gameObject;
+        Child(vehicle, "Frame", typeof(Rigidbody2D));
+        return vehicle;
     }
 
     // Story level 57 (Story57): at Play the motorbike boy pushes his motorbike onto the car with the girl.
     static void StoryLv57()
     {
-        Lovers(Root("Story57", typeof(Story57)).GetComponent<Story57>(), new Dictionary<string, object>());
+        Lovers(Root("Story57", typeof(Story57)).GetComponent<Story57>());
     }
 
     // Story level 58 (Story58): at Play the bicycle boy pushes the motorbike boy into the gap, throws a
@@ -90,14 +93,13 @@ public static class StoryLevelsE
         Child(day, "End0");
         Child(day, "End1");
         Child(day, "Coil");
-        Lovers(Root("Story58", typeof(Story58)).GetComponent<Story58>(), new Dictionary<string, object>
-        {
-            ["playerBoyTau"] = Character("PlayerBoyTau", new Vector3(106f, 0f, 0f)),
-            ["tau"] = Point("Tau", 110f).gameObject,
-            ["tauCheck"] = Point("TauCheck", 107f),
-            ["stopCheck"] = Point("StopCheck", 100f),
-            ["day"] = day,
-        });
+        Story58 story = Root("Story58", typeof(Story58)).GetComponent<Story58>();
+        story.playerBoyTau = Character("PlayerBoyTau", new Vector3(106f, 0f, 0f));
+        story.tau = Point("Tau", 110f).gameObject;
+        story.tauCheck = Point("TauCheck", 107f);
+        story.stopCheck = Point("StopCheck", 100f);
+        story.day = day;
+        Lovers(story);
     }
 
     // Story level 59 (Story59): black and blue fighters kick each other down in turn; they stand
@@ -134,13 +136,11 @@ public static class StoryLevelsE
         story.gun = Gun("Gun");
         story.xe = Point("Xe", 12f).gameObject;
         story.xe.AddComponent<Rigidbody2D>();
-        story.gunXe = Child(story.xe, "GunXe");
-        Child(Child(story.gunXe, "Barrel"), "Muzzle");
+        story.gunXe = Gun("GunXe", story.xe);
         story.bullet = bullet;
         story.stopXe = Point("StopXe", 20f);
         story.stopQuan = Point("StopQuan", 15f);
-        story.quannn = Hidden(Child(story.gameObject, "Quan")).transform;
-        for (int i = 0; i < 2; i++) Character("Quan" + i, new Vector3(-12f - i, 0f, 0f)).transform.SetParent(story.quannn);
+        story.quannn = Army("Quan", -13f, 2);
         Marker(story.playerBlack1.transform);
         Marker(story.playerBlue3.transform);
     }

@@ -20,36 +20,15 @@ public static class TrollLevelsA
             ("TrollLv5", TrollLv5, Troll5), ("StoryLv28", TrollLv5, Troll5),
         })
         {
-            levels[scene] = () => { done.Clear(); make(); };
+            levels[scene] = make;
             scenarios[scene] = play;
         }
     }
 
-    // What the host has already delivered in this scene: contacts and clip events happen once.
-    static readonly HashSet<(GameObject, string)> done = new HashSet<(GameObject, string)>();
-    static bool Once(GameObject go, string what) { return done.Add((go, what)); }
-
     // A clip's animation event, sent once to the model that plays it.
     static void Event(Animator model, string method)
     {
-        if (Once(model.gameObject, method)) model.SendMessage(method);
-    }
-
-    // A body that rolls, flies or falls onto another lands there; both sides get the contact, once.
-    static void Reach(GameObject body, GameObject target)
-    {
-        if (!Once(body, target.name)) return;
-        body.transform.position = target.transform.position;
-        target.SendMessage("OnCollisionEnter2D", new Collision2D(body));
-        body.SendMessage("OnCollisionEnter2D", new Collision2D(target));
-    }
-
-    // A body that moves into a trigger zone: both sides get OnTriggerEnter2D with the other's collider.
-    static void Enter(GameObject body, GameObject zone)
-    {
-        body.transform.position = zone.transform.position;
-        zone.SendMessage("OnTriggerEnter2D", body.GetComponent<Collider2D>());
-        body.SendMessage("OnTriggerEnter2D", zone.GetComponent<Collider2D>());
+        if (Once((model.gameObject, method))) model.SendMessage(method);
     }
 
     // A choosable character (Playerlv3) with its marker.
@@ -58,16 +37,6 @@ public static class TrollLevelsA
         Playerlv3 p = Character(name, position);
         Marker(p.transform);
         return p;
-    }
-
-    // A ball the levels push, kick or throw: tagged "ball", as the characters' contacts test.
-    static GameObject Ball(string name, Vector3 position, params Type[] components)
-    {
-        GameObject ball = Root(name, components);
-        ball.AddComponent<CircleCollider2D>();
-        ball.tag = "ball";
-        ball.transform.position = position;
-        return ball;
     }
 
     // Troll level 1 (ManagerTroll1): a gunman (PlayerShoot) and a man on a swinging balance (PlayerIdie),
@@ -113,11 +82,11 @@ public static class TrollLevelsA
         {
             case 2:
                 if (man.moveOnScript2) man.transform.position += (Vector3)(man.GetComponent<Rigidbody2D>().velocity * Time.deltaTime);
-                else if (man.transform.position.x >= 0f && Once(man.gameObject, "fall")) Enter(man.gameObject, GameObject.Find("DieCheck"));
+                else if (man.transform.position.x >= 0f && Once((man.gameObject, "fall"))) Enter(man.gameObject, GameObject.Find("DieCheck"));
                 break;
             case 4:
                 if (!man.amin.IsTriggerSet("rundow")) break;
-                if (Once(man.gameObject, "run")) man.amin.transform.position = PlayerShoot.instance.transform.position + Vector3.right;
+                if (Once((man.gameObject, "run"))) man.amin.transform.position = PlayerShoot.instance.transform.position + Vector3.right;
                 Event(man.amin, "OnCheckKick");
                 break;
         }
@@ -180,7 +149,7 @@ public static class TrollLevelsA
         switch (ManagerTroll2.instance.script)
         {
             case 1:
-                if (gunman.gunMain.GetComponent<Rigidbody2D>()) Reach(gunman.gunMain, gunman.gameObject);
+                if (gunman.gunMain.GetComponent<Rigidbody2D>()) Hit(gunman.gunMain, gunman.gameObject);
                 break;
             case 2:
                 Fly(man.name);
@@ -225,10 +194,10 @@ public static class TrollLevelsA
         Rigidbody2D body = m.ball.GetComponent<Rigidbody2D>();
         if (!body)
         {
-            if (m.player.iskick && Once(m.ball, "kick")) m.player.post.SendMessage("OnCollisionEnter2D", new Collision2D(m.ball));
+            if (m.player.iskick && Once((m.ball, "kick"))) m.player.post.SendMessage("OnCollisionEnter2D", new Collision2D(m.ball));
         }
-        else if (body.drag == 0f) Reach(m.ball, GameObject.Find("Player2"));
-        else if (!m.player.isMainPlayer) Reach(m.ball, m.player.gameObject);
+        else if (body.drag == 0f) Hit(m.ball, GameObject.Find("Player2"));
+        else if (!m.player.isMainPlayer) Hit(m.ball, m.player.gameObject);
     }
 
     // Troll level 4 (ManagerTroll4): a man sitting (Sitter, aminsit) on the left, the pusher (Player) on
@@ -279,22 +248,22 @@ public static class TrollLevelsA
         Transform axe = RopeAxControll.instance.transform;
         if (m.boxFireBall.activeSelf)
         {
-            if (Once(axe.gameObject, m.boxFireBall.name)) axe.SendMessage("OnTriggerEnter2D", m.boxFireBall.GetComponent<Collider2D>());
+            if (Once((axe.gameObject, m.boxFireBall.name))) axe.SendMessage("OnTriggerEnter2D", m.boxFireBall.GetComponent<Collider2D>());
             Enter(m.ball, m.boxFireBall);
         }
         else if (body2.velocity.x != 0f)
         {
             GameObject target = body2.velocity.x < 0f ? m.aminsit.transform.parent.gameObject : m.player.gameObject;
-            Reach(m.ball, m.ball2);
-            if (Once(m.ball2, "trigger")) m.ball2.SendMessage("OnTriggerEnter2D", target.GetComponent<Collider2D>());
-            Reach(m.ball2, target);
+            Hit(m.ball, m.ball2);
+            if (Once((m.ball2, "trigger"))) m.ball2.SendMessage("OnTriggerEnter2D", target.GetComponent<Collider2D>());
+            Hit(m.ball2, target);
         }
         else if (body.mass < body2.mass)
         {
-            Reach(m.ball, m.ball2);
-            if (!m.player.isMainPlayer) Reach(m.ball, m.player.gameObject);
+            Hit(m.ball, m.ball2);
+            if (!m.player.isMainPlayer) Hit(m.ball, m.player.gameObject);
         }
-        else Reach(m.ball, m.aminsit.transform.parent.gameObject);
+        else Hit(m.ball, m.aminsit.transform.parent.gameObject);
         if (!axe.GetComponent<CircleCollider2D>().isTrigger)
             axe.position = Vector3.MoveTowards(axe.position, new Vector3(axe.position.x, -4f, 0f), 8f * Time.deltaTime);
     }
@@ -328,21 +297,21 @@ public static class TrollLevelsA
         Rigidbody2D body = m.ball.GetComponent<Rigidbody2D>();
         if (!body) return;
         GameObject wheel = GameObject.Find("Rotay"), player2 = GameObject.Find("Player2");
-        Reach(m.ball, wheel);
+        Hit(m.ball, wheel);
         RotayBall rotay = m.ball.GetComponent<RotayBall>();
         GameObject kicked = rotay.ballToKick;
         if (rotay.isKickBallDie)
         {
             if (kicked.GetComponent<CircleCollider2D>().isTrigger) Enter(kicked, wheel);
-            else Reach(kicked, m.player.gameObject);
+            else Hit(kicked, m.player.gameObject);
         }
         else if (rotay.isKickBall)
         {
             if (m.boxCheckJump.activeSelf) Enter(kicked, m.boxCheckJump);
-            if (player2.GetComponent<CapsuleCollider2D>().enabled) Reach(kicked, player2);
-            else if (!m.player.isMainPlayer) Reach(kicked, m.player.gameObject);
+            if (player2.GetComponent<CapsuleCollider2D>().enabled) Hit(kicked, player2);
+            else if (!m.player.isMainPlayer) Hit(kicked, m.player.gameObject);
         }
-        else if (body.drag == 0f) Reach(m.ball, player2);
-        else if (!m.player.isMainPlayer) Reach(m.ball, m.player.gameObject);
+        else if (body.drag == 0f) Hit(m.ball, player2);
+        else if (!m.player.isMainPlayer) Hit(m.ball, m.player.gameObject);
     }
 }

@@ -27,20 +27,14 @@ public static class TrollLevelsB
         Add(Level11, Play11, "TrollLv11", "StoryLv22");
     }
 
-    // The contacts the host has given in this scene (each once).
-    static readonly HashSet<GameObject> met = new HashSet<GameObject>();
-    // ManagerTroll11's thrown axe: the Ax2D prefab with the circle collider that scenarios 3 and 4 turn on.
-    static GameObject axe;
-
     // ManagerTroll6: a man holds up the ball by a rope (Rope); two men stand left and right of the chop under it.
     static void Level6()
     {
-        met.Clear();
         Playerlv3 player = Character("Player", new Vector3(-6f, 0f, 0f));
         Playerlv3 left = Character("PlayerLeft", new Vector3(-3f, 0f, 0f));
         Playerlv3 right = Character("PlayerRight", new Vector3(3f, 0f, 0f));
-        MakeRope(player, new Vector3(-5f, 2f, 0f), new Vector3(-2.5f, 4f, 0f), new Vector3(0f, 4f, 0f));
-        GameObject ball = Ball(new Vector3(0f, 2f, 0f), typeof(KillEnamy2D));
+        RopeOf("Rope", player.tagetPush, new Vector3(-5f, 2f, 0f), new Vector3(-2.5f, 4f, 0f), new Vector3(0f, 4f, 0f));
+        GameObject ball = Ball("Ball", new Vector3(0f, 2f, 0f), typeof(Rigidbody2D), typeof(KillEnamy2D));
         ball.GetComponent<KillEnamy2D>().speed = 5f;
         ball.GetComponent<KillEnamy2D>().isVbCam = true;
         ManagerTroll6 manager = Root("ManagerTroll6", typeof(ManagerTroll6)).GetComponent<ManagerTroll6>();
@@ -85,10 +79,9 @@ public static class TrollLevelsB
     // his foot post (IsKickCheck) sends the ball back.
     static void Level7()
     {
-        met.Clear();
         Playerlv3 player = Character("Player", new Vector3(-6f, 0f, 0f));
         Playerlv3 kicker = Character("Kicker", new Vector3(7f, 0f, 0f));
-        GameObject ball = Ball(new Vector3(-5f, 0f, 0f));
+        GameObject ball = Ball("Ball", new Vector3(-5f, 0f, 0f), typeof(Rigidbody2D));
         kicker.post.AddComponent<IsKickCheck>().ball = ball;
         GameObject zone = Root("KickCheck", typeof(BoxCollider2D), typeof(KickCheck));
         zone.transform.position = new Vector3(6f, 0f, 0f);
@@ -118,7 +111,6 @@ public static class TrollLevelsB
     // child 5 a guard) between a gunman ahead and a boxing glove (Boxing) behind.
     static void Level8()
     {
-        met.Clear();
         Playerlv3 driver = Character("Player", new Vector3(-4f, 0f, 0f));
         Enamy gunman = PlayerGun(new Vector3(10f, 0f, 0f));
         GameObject car = Root("Car", typeof(Rigidbody2D), typeof(BoxCollider2D));
@@ -153,14 +145,13 @@ public static class TrollLevelsB
     // ManagerTroll9: a man holds by a rope (Rope; segment 0, tagged rope, above him) the ball over a gunman's head.
     static void Level9()
     {
-        met.Clear();
         Playerlv3 holder = Character("PlayerRope", new Vector3(-4f, 0f, 0f));
         Enamy gunman = PlayerGun(new Vector3(5f, 0f, 0f));
-        MakeRope(holder, new Vector3(-4f, 2.5f, 0f), new Vector3(0.5f, 6f, 0f), new Vector3(5f, 6f, 0f));
+        RopeOf("Rope", holder.tagetPush, new Vector3(-4f, 2.5f, 0f), new Vector3(0.5f, 6f, 0f), new Vector3(5f, 6f, 0f));
         ManagerTroll9 manager = Root("ManagerTroll9", typeof(ManagerTroll9)).GetComponent<ManagerTroll9>();
         manager.playerGun = gunman.gameObject;
         manager.playerRope = holder.gameObject;
-        manager.ball = Ball(new Vector3(5f, 4.5f, 0f));
+        manager.ball = Ball("Ball", new Vector3(5f, 4.5f, 0f), typeof(Rigidbody2D));
         Marker(holder.transform);
     }
 
@@ -175,14 +166,13 @@ public static class TrollLevelsB
     // ManagerTroll10: a man pushes the ball toward a runner, past the triangle.
     static void Level10()
     {
-        met.Clear();
         Playerlv3 player = Character("Player", new Vector3(-6f, 0f, 0f));
         Playerlv3 runner = Character("PlayerRun", new Vector3(7f, 0f, 0f));
         Root("ShowInfor", typeof(ObjectShowInfor));
         ManagerTroll10 manager = Root("ManagerTroll10", typeof(ManagerTroll10)).GetComponent<ManagerTroll10>();
         manager.playerMain = player.gameObject;
         manager.playerRun = runner.gameObject;
-        manager.ball = Ball(new Vector3(-5f, 0f, 0f));
+        manager.ball = Ball("Ball", new Vector3(-5f, 0f, 0f), typeof(Rigidbody2D));
         manager.triangle = Point("Triangle", 2f).gameObject;
         Marker(player.transform);
         Marker(runner.transform);
@@ -202,17 +192,9 @@ public static class TrollLevelsB
     // piece 0.9 above it); a gunman faces him; px is a lamp up on a pole.
     static void Level11()
     {
-        met.Clear();
-        if (!axe)
-        {
-            axe = Host.Asset("Ax2D", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(CircleCollider2D), typeof(Ax2D));
-            axe.tag = "ball";
-            axe.GetComponent<BoxCollider2D>().isTrigger = true;
-            axe.GetComponent<CircleCollider2D>().enabled = false;
-        }
         Playerlv3 player = Character("Player", new Vector3(-5f, 0f, 0f));
         Enamy gunman = PlayerGun(new Vector3(5f, 0f, 0f));
-        GameObject ball = Ball(new Vector3(-3f, 3f, 0f), typeof(DistanceJoint2D), typeof(LineRenderer), typeof(Ropeball));
+        GameObject ball = Ball("Ball", new Vector3(-3f, 3f, 0f), typeof(Rigidbody2D), typeof(DistanceJoint2D), typeof(LineRenderer), typeof(Ropeball));
         ball.GetComponent<CircleCollider2D>().isTrigger = true;
         Child(ball, "Rope").transform.localPosition = new Vector3(0f, 0.9f, 0f);
         Ropeball rope = ball.GetComponent<Ropeball>();
@@ -228,18 +210,18 @@ public static class TrollLevelsB
         manager.ball = ball;
         manager.ax = Root("Ax");
         manager.hand = player.tagetPush.gameObject;
-        manager.ax2D = axe;
+        manager.ax2D = ax2D;
         manager.px = lamp.transform;
         Marker(player.transform);
     }
 
     // A shot while the axe flies meets it (Ax2D turns it back); other shots fly straight at the ball's rope or the lamp.
     // The cut ball drops in front of the man; thrown, it flies into the gunman. The axe flies into the gunman, or, turned
-    // back, into the man, and strikes once it is solid.
+    // back, into the man, and strikes once it is solid (then it has struck: shots no longer meet it).
     static void Play11()
     {
         GameObject thrown = GameObject.Find("Ax2D(Clone)");
-        if (thrown && !met.Contains(thrown)) Fly("Ax2D(Clone)");
+        if (thrown && !delivered.Contains(thrown)) Fly("Ax2D(Clone)");
         else Shots(GameObject.Find("Rope").transform, GameObject.Find("Lamp").transform);
         GameObject ball = GameObject.Find("Ball");
         if (ball.GetComponent<Rigidbody2D>().velocity.x > 0f) Carry(ball, "PlayerGun", 6f);
@@ -247,9 +229,8 @@ public static class TrollLevelsB
             ball.transform.position += new Vector3(0f, -8f * Time.deltaTime, 0f);
         if (!thrown) return;
         Rigidbody2D body = thrown.GetComponent<Rigidbody2D>();
-        Transform to = GameObject.Find(body.velocity.x > 0f ? "PlayerGun" : "Player").transform;
-        thrown.transform.position = Vector3.MoveTowards(thrown.transform.position, to.position, Mathf.Abs(body.velocity.x) * Time.deltaTime);
-        if (thrown.transform.position == to.position && !thrown.GetComponent<BoxCollider2D>().isTrigger && met.Add(thrown)) Hit(thrown, to.name);
+        if (Carry(thrown, body.velocity.x > 0f ? "PlayerGun" : "Player", Mathf.Abs(body.velocity.x), !thrown.GetComponent<BoxCollider2D>().isTrigger))
+            delivered.Add(thrown);
     }
 
     // The gunman PlayerGun (LevelScenes' Gunman), his model's hands on the gun by EnamyIK, with his choice marker.
@@ -261,29 +242,6 @@ public static class TrollLevelsB
         ik.rightHand = ik.leftHand = gunman.GetComponent<GetGun>().gun.transform;
         Marker(gunman.transform);
         return gunman;
-    }
-
-    static GameObject Ball(Vector3 position, params Type[] more)
-    {
-        GameObject ball = Root("Ball", typeof(Rigidbody2D), typeof(CircleCollider2D));
-        foreach (Type t in more) ball.AddComponent(t);
-        ball.tag = "ball";
-        ball.transform.position = position;
-        return ball;
-    }
-
-    // A rope (Rope, drawn by its line from the holder's hand) of hinged segments, tagged rope; a cut takes out segment 0.
-    static void MakeRope(Playerlv3 holder, params Vector3[] segments)
-    {
-        GameObject go = Root("Rope", typeof(LineRenderer), typeof(Rope));
-        go.GetComponent<Rope>().line = go.GetComponent<LineRenderer>();
-        go.GetComponent<Rope>().tagetLeft = holder.tagetPush;
-        for (int i = 0; i < segments.Length; i++)
-        {
-            GameObject segment = Child(go, "Segment" + i, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(HingeJoint2D));
-            segment.tag = "rope";
-            segment.transform.position = segments[i];
-        }
     }
 
     // The push clip sets the ball rolling right at the speed given.
@@ -305,9 +263,9 @@ public static class TrollLevelsB
         {
             Collider2D c = thing.GetComponent<Collider2D>();
             float x = thing.transform.position.x;
-            if (!thing.activeInHierarchy || !c.enabled || met.Contains(thing)) continue;
+            if (!thing.activeInHierarchy || !c.enabled || delivered.Contains(thing)) continue;
             if (Mathf.Abs(x - to) > 0.5f && Math.Sign(x - from) == Math.Sign(x - to)) continue;
-            met.Add(thing);
+            delivered.Add(thing);
             if (c.isTrigger) thing.SendMessage("OnTriggerEnter2D", body.GetComponent<Collider2D>());
             else
             {
@@ -318,21 +276,21 @@ public static class TrollLevelsB
         }
     }
 
-    // The host carries a body (a swing, a fall, a throw) onto the target at the speed given; there both get the contact.
-    static void Carry(GameObject body, string target, float speed)
+    // The host carries a body (a swing, a fall, a throw) onto the target at the speed given; there, if it lands, both get
+    // the contact (Hit). Whether they got it now.
+    static bool Carry(GameObject body, string target, float speed, bool lands = true)
     {
-        Transform to = GameObject.Find(target).transform;
-        body.transform.position = Vector3.MoveTowards(body.transform.position, to.position, speed * Time.deltaTime);
-        if (body.transform.position == to.position) Hit(body, target);
+        GameObject to = GameObject.Find(target);
+        body.transform.position = Vector3.MoveTowards(body.transform.position, to.transform.position, speed * Time.deltaTime);
+        return lands && body.transform.position == to.transform.position && Hit(body, to);
     }
 
-    // Bullets fly straight along their velocity; one that comes within half a unit of a target hits it: the bullet and
-    // the target's body (the nearest holder of a collider up its parents) get the trigger.
+    // Bullets fly straight along their velocity (MoveBullets); one that comes within half a unit of a target hits it: the
+    // bullet and the target's body (the nearest holder of a collider up its parents) get the trigger.
     static void Shots(params Transform[] targets)
     {
-        foreach (GameObject b in GameObject.FindGameObjectsWithTag("bullet"))
+        foreach (GameObject b in MoveBullets())
         {
-            b.transform.position += (Vector3)(b.GetComponent<Rigidbody2D>().velocity * Time.deltaTime);
             foreach (Transform t in targets)
             {
                 if (!t.gameObject.activeInHierarchy || Vector2.Distance(b.transform.position, t.position) > 0.5f) continue;

@@ -3,7 +3,6 @@
 // result; then the rules the level flow rests on.
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -153,25 +152,17 @@ public partial class LevelTests : LevelTest
     [Fact]
     public void L7_CameraZoomsPerModeAndLevelOnNarrowScreensAndShakes()
     {
-        try
+        Screen.width = 1024;
+        Screen.height = 768;
+        foreach (var (scene, mod, size) in new[] { ("StoryLv5", 1, 8.25f), ("StoryLv33", 1, 5f), ("Level1", 2, 6.5f), ("Level4", 2, 5f), ("TrollLv4", 3, 6.5f), ("TrollLv1", 3, 5f) })
         {
-            Screen.width = 1024;
-            Screen.height = 768;
-            foreach (var (scene, mod, size) in new[] { ("StoryLv5", 1, 8.25f), ("StoryLv33", 1, 5f), ("Level1", 2, 6.5f), ("Level4", 2, 5f), ("TrollLv4", 3, 6.5f), ("TrollLv1", 3, 5f) })
-            {
-                Open(scene, mod);
-                Assert.Equal(size, Camera.main.orthographicSize);
-            }
-            Screen.width = 1920;
-            Screen.height = 1080;
-            Open("StoryLv5", 1);
-            Assert.Equal(5f, Camera.main.orthographicSize);
+            Open(scene, mod);
+            Assert.Equal(size, Camera.main.orthographicSize);
         }
-        finally
-        {
-            Screen.width = 1080;
-            Screen.height = 1920;
-        }
+        Screen.width = 1920;
+        Screen.height = 1080;
+        Open("StoryLv5", 1);
+        Assert.Equal(5f, Camera.main.orthographicSize);
 
         CameraManager rig = CameraManager.instance;
         Vector3 seen = Camera.main.transform.position;

@@ -28,7 +28,6 @@ public class MenuRulesTests : MenuTest
         string name = PlayerPrefs.GetString("NAME");
         int[] prices = Prices();
         PlayerPrefs.SetInt("COIN", 5);
-        PlayerPrefs.Save();
         Host.Restart();
         Scenes.Install();
         Random.InitState(2);

@@ -16,13 +16,6 @@ using Xunit;
 
 public abstract class MenuTest : GameTest
 {
-    protected MenuTest()
-    {
-        Social.scores.Clear();
-        AndroidJavaObject.calls.Clear();
-        ScreenCapture.requested.Clear();
-    }
-
     // The menu, loaded and started (also the way back from a level).
     protected static UImanagerMain Menu()
     {

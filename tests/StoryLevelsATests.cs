@@ -5,78 +5,60 @@ using Xunit;
 
 public class StoryLevelsATests : LevelTest
 {
-    static void Intro() { Assert.True(LevelPlay.RunIntro()); }
-    static void Result(Uimanager ui, string died, bool won)
-    {
-        Assert.Equal(died, ui.dieObject.name);
-        Assert.Equal(won, Shown(ui.panelResult, 0));
-        Assert.Equal(!won, Shown(ui.panelResult, 1));
-        Assert.Empty(Host.Errors);
-    }
-
     [Fact]
     public void StoryLv1_TheTntTheNeighbourBringsKillsTheDancer()
     {
-        Open("StoryLv1", 1);
-        Intro();
-        Uimanager ui = PlayPicking("PlayerDance");
+        Plays("StoryLv1", 0, "PlayerDance", "PlayerDance");
         Assert.True(GameObject.Find("Home/Ruin").activeSelf);
-        Result(ui, "PlayerDance", true);
     }
 
     [Fact]
     public void StoryLv2_TheMessengerEndsTheIntroAndTheRocketKillsTheGirl()
     {
         Open("StoryLv2", 1);
-        Intro();
+        Assert.True(LevelPlay.RunIntro());
         Assert.False(SoundManager.instance.sadLoveStory.isPlaying);
         Uimanager ui = PlayPicking("PlayerGirl");
         Assert.True(GameObject.Find("Nhager/Ruin").activeSelf);
-        Result(ui, "PlayerGirl", true);
+        Judged(ui, "PlayerGirl", "PlayerGirl");
     }
 
     [Fact]
     public void StoryLv3_TheGirlLeavesWithTheCarAndDiesFirstInItsCrash()
     {
         Open("StoryLv3", 1);
-        Intro();
+        Assert.True(LevelPlay.RunIntro());
         Assert.Equal("Body", GameObject.Find("PlayerGirl").transform.parent.name);
         Uimanager ui = PlayPicking("PlayerBoyCar");
         Assert.Contains("die", GameObject.Find("PlayerBoyCar").GetComponent<Playerlv3>().amin.triggersSet);
-        Result(ui, "PlayerGirl", false);
+        Judged(ui, "PlayerBoyCar", "PlayerGirl");
     }
 
     [Fact]
     public void StoryLv4_TheRunnerBlowsUpTheToiletWithTheBoyOnIt()
     {
-        Open("StoryLv4", 1);
-        Intro();
-        Uimanager ui = PlayPicking("WcBoyTuc");
+        Plays("StoryLv4", 0, "WcBoyTuc", "WcBoy");
         Assert.Null(GameObject.Find("Boom(Clone)"));
         Assert.NotNull(GameObject.Find("Door").GetComponent<Rigidbody2D>());
-        Result(ui, "WcBoy", false);
     }
 
     [Fact]
     public void StoryLv7_TheTntBlowsAndKillsWhoStandsInIt()
     {
-        Open("StoryLv7", 1);
-        Uimanager ui = PlayPicking("Enamy");
+        Plays("StoryLv7", 0, "Enamy", "Enamy");
         Assert.DoesNotContain("die", GameObject.Find("Player").GetComponent<Playerlv3>().amin.triggersSet);
-        Result(ui, "Enamy", true);
     }
 
     // Story5, 36 and 47 to 50: Play kills the character the scene hands the script (Enamy).
     [Theory]
-    [InlineData("StoryLv5", "Enamy", true)]
-    [InlineData("StoryLv36", "Player", false)]
-    [InlineData("StoryLv47", "Enamy", true)]
-    [InlineData("StoryLv48", "Player", false)]
-    [InlineData("StoryLv49", "Enamy", true)]
-    [InlineData("StoryLv50", "Player", false)]
-    public void StoryLvN_PlayKillsTheSceneEnamy(string scene, string pick, bool won)
+    [InlineData("StoryLv5", "Enamy")]
+    [InlineData("StoryLv36", "Player")]
+    [InlineData("StoryLv47", "Enamy")]
+    [InlineData("StoryLv48", "Player")]
+    [InlineData("StoryLv49", "Enamy")]
+    [InlineData("StoryLv50", "Player")]
+    public void StoryLvN_PlayKillsTheSceneEnamy(string scene, string pick)
     {
-        Open(scene, 1);
-        Result(PlayPicking(pick), "Enamy", won);
+        Plays(scene, 0, pick, "Enamy");
     }
 }

@@ -1,6 +1,5 @@
 // Story levels 6 and 8 to 16 (jobs S6, S8 to S16): each level opened as the menu leaves it, its intro
 // played to the choice, a pick, Play, the host's part (StoryLevelsB) and the result.
-using UnityEngine;
 using Xunit;
 
 public class StoryLevelsBTests : LevelTest
@@ -13,17 +12,12 @@ public class StoryLevelsBTests : LevelTest
     [InlineData("StoryLv10", "PlayerSmoke", "PlayerSmoke")]
     [InlineData("StoryLv11", "EnamyMain", "EnamyMain")]
     [InlineData("StoryLv12", "BoyMain", "Girl")]
-    [InlineData("StoryLv13", "Enamy1", "Enamy1")]
+    [InlineData("StoryLv13", "Woodcutter1", "Woodcutter1")]
     [InlineData("StoryLv14", "PlayerGun", "Player")]
     [InlineData("StoryLv15", "Trom", "Trom")]
     [InlineData("StoryLv16", "Boy", "Boy")]
     public void TheIntroOpensTheChoiceAndTheFirstDeathDecides(string scene, string dies, string pick)
     {
-        Uimanager ui = Open(scene, 1);
-        Assert.True(Host.RunUntil(() => ui.isChoose, 30f));
-        PlayPicking(pick);
-        Assert.Equal(dies, ui.dieObject.name);
-        Assert.True(Shown(ui.panelResult, pick == dies ? 0 : 1));
-        Assert.Empty(Host.Errors);
+        Plays(scene, 0, pick, dies, intro: 30f);
     }
 }

@@ -5,68 +5,37 @@ using Xunit;
 
 public class StoryLevelsETests : LevelTest
 {
-    // Runs the intro with the host's part until choosing opens, taps the character and Play, and runs
-    // the scenario to the result.
-    static Uimanager Pick(string name, float intro, float result = 20f)
-    {
-        Assert.True(LevelPlay.RunIntro(intro));
-        Choice(name).OnMouseChoose();
-        Uimanager.instance.OnClickStart();
-        Assert.True(LevelPlay.RunScenario(result));
-        return Uimanager.instance;
-    }
-
     [Fact]
     public void Story56_TheTrainHitsTheManOnTheTrack()
     {
-        Open("StoryLv56", 1);
-        Uimanager ui = Pick("PlayerDown", 6f);
-        Assert.Same(GameObject.Find("PlayerDown"), ui.dieObject);
-        Assert.True(Shown(ui.panelResult, 0));
-        Assert.Empty(Host.Errors);
+        Plays("StoryLv56", 0, "PlayerDown", "PlayerDown", intro: 6f, result: 20f);
     }
 
     [Fact]
     public void Story57_TheMotorbikeBoyPushesTheGirlDown()
     {
-        Open("StoryLv57", 1);
-        Uimanager ui = Pick("PlayerBoyMoto", 45f);
-        Assert.Same(GameObject.Find("PlayerGirl"), ui.dieObject);
-        Assert.True(Shown(ui.panelResult, 1));
-        Assert.Empty(Host.Errors);
+        Plays("StoryLv57", 0, "PlayerBoyMoto", "PlayerGirl", intro: 45f, result: 20f);
     }
 
     [Fact]
     public void Story58_TheBicycleBoyPushesTheMotorbikeBoyFirst()
     {
-        Open("StoryLv58", 1);
-        Uimanager ui = Pick("PlayerBoyMoto", 50f, 40f);
-        Assert.Same(GameObject.Find("PlayerBoyMoto"), ui.dieObject);
-        Assert.True(Shown(ui.panelResult, 0));
+        Plays("StoryLv58", 0, "PlayerBoyMoto", "PlayerBoyMoto", intro: 50f, result: 40f);
         // Then the walking boy kicks the bicycle boy away and the girl leaves on the boat.
         Assert.Contains("die", GameObject.Find("PlayerBoyByke").GetComponent<Playerlv3>().amin.triggersSet);
         Assert.Equal("Tau", GameObject.Find("PlayerGirl").GetComponent<Playerlv3>().amin.transform.parent.name);
-        Assert.Empty(Host.Errors);
     }
 
     [Fact]
     public void Story59_TheLastBlueFighterKicksTheBlackOneDown()
     {
-        Open("StoryLv59", 1);
-        Uimanager ui = Pick("PlayerBlue2", 10f);
-        Assert.Same(GameObject.Find("PlayerBlack1"), ui.dieObject);
-        Assert.True(Shown(ui.panelResult, 1));
-        Assert.Empty(Host.Errors);
+        Plays("StoryLv59", 0, "PlayerBlue2", "PlayerBlack1", intro: 10f, result: 20f);
     }
 
     [Fact]
     public void Story60_TheVehicleGunnerShootsTheBlackGunman()
     {
-        Open("StoryLv60", 1);
-        Uimanager ui = Pick("PlayerBlack1", 15f, 30f);
-        Assert.Same(GameObject.Find("PlayerBlack1"), ui.dieObject);
+        Uimanager ui = Plays("StoryLv60", 0, "PlayerBlack1", "PlayerBlack1", intro: 15f, result: 30f);
         Assert.Equal(18f, ui.timedelay);
-        Assert.True(Shown(ui.panelResult, 0));
-        Assert.Empty(Host.Errors);
     }
 }
