@@ -62,7 +62,7 @@ public static class LevelScenes
     {
         roots.Clear();
         LevelPlay.delivered.Clear();
-        Frame();
+        Frame(scene);
         if (levels.TryGetValue(scene, out Action level)) level();
         foreach (GameObject go in roots) go.SetActive(true);
     }
@@ -95,7 +95,7 @@ public static class LevelScenes
 
     // The frame every level scene holds: Managerlv, CameraManager, SoundManager, Uimanager, and the
     // prefabs the frame and the characters copy or load.
-    static void Frame()
+    static void Frame(string scene)
     {
         if (!dieth)
         {
@@ -129,10 +129,10 @@ public static class LevelScenes
         Child(rig, "Main Camera", typeof(Camera)).tag = "MainCamera";
         rig.transform.GetChild(0).localPosition = new Vector3(0f, 0f, -10f);
         roots.Add(MainScene.MakeSoundManager());
-        Ui();
+        Ui(scene.StartsWith("TrollLv"));
     }
 
-    static void Ui()
+    static void Ui(bool troll)
     {
         GameObject canvas = Root("Uimanager", typeof(RectTransform), typeof(Canvas), typeof(Uimanager));
         Uimanager ui = canvas.GetComponent<Uimanager>();
@@ -167,7 +167,9 @@ public static class LevelScenes
         ui.bntFall = Child(result, "ButtonReplay");
         ui.bntWin = Child(result, "ButtonNext");
 
-        ui.playBtn = Hidden(Child(canvas, "ButtonPlay"));
+        // A troll scene holds Play shown from the start; story and domino scenes show it on a pick.
+        ui.playBtn = Child(canvas, "ButtonPlay");
+        if (!troll) Hidden(ui.playBtn);
         Child(ui.playBtn, "Image");
         Child(ui.playBtn, "Text");
         Hidden(Child(ui.playBtn, "Hand"));

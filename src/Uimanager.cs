@@ -86,6 +86,8 @@ public class Uimanager : MonoBehaviour
                 }
                 break;
             case Mod.troll:
+                isnew = "IS_NEW";
+                isNew = PlayerPrefs.GetInt(isnew) == 1 ? true : false;
                 keyMod = "_TROLL";
               
                 OnOnCompleteStartStory();

@@ -30,13 +30,14 @@ public abstract class LevelTest : GameTest
         return Uimanager.instance.lisUiChoose.Select(c => c.GetComponent<ChooseEnamy>()).First(c => c.taget.name == name);
     }
     // Waits (at most intro seconds) for choosing to open with nobody dead yet, taps the character, taps
-    // Play and runs (at most result seconds) to the result.
+    // Play (shown) and runs (at most result seconds) to the result.
     protected static Uimanager PlayPicking(string name, float intro = 60f, float result = 40f)
     {
         Uimanager ui = Uimanager.instance;
         Assert.True(LevelPlay.RunIntro(intro));
         Assert.Null(ui.dieObject);
         Choice(name).OnMouseChoose();
+        Assert.True(ui.playBtn.activeInHierarchy);
         ui.OnClickStart();
         Assert.True(LevelPlay.RunScenario(result));
         return ui;

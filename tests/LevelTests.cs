@@ -66,6 +66,33 @@ public partial class LevelTests : LevelTest
     }
 
     [Fact]
+    public void L2_TheFirstTrollRunShowsItsTutorialAndEndsTheFirstRun()
+    {
+        Host.Start("Main");
+        Host.Frame();
+        UImanagerMain.instance.LoadLvCrz();
+        Host.Run(0.04f);
+        Assert.Equal("TrollLv1", Scene());
+        Uimanager ui = Uimanager.instance;
+        Assert.True(ui.isNew);
+        Assert.True(ui.howPlay.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("IS_NEW"));
+
+        ui.OnOpenMainmenuPanel(true);
+        ui.OnBackTomainmenu();
+        Host.Run(0.04f);
+        UImanagerMain menu = UImanagerMain.instance;
+        menu.OpenList(true);
+        menu.ChooseModOpenList();
+        menu.PlayPractice(menu.btnLevelStory[0]);
+        // The list's level 1 is the scene StoryLv19.
+        Assert.True(Host.RunUntil(() => Scene() == "StoryLv19", 1f));
+        Host.Frame();
+        Assert.False(Uimanager.instance.isNew);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
     public void L3_ChooseHighlightsTheTapAndRecordsItsCharacter()
     {
         Uimanager ui = Open("StoryLv33", 1, isNew: true);
@@ -88,25 +115,27 @@ public partial class LevelTests : LevelTest
     [Fact]
     public void L4_PlayNeedsAPickStartsTheScenarioAndStopsTheKeyCountdown()
     {
-        Uimanager ui = Open("StoryLv33", 1, isNew: true);
-        Assert.True(Host.RunUntil(() => ui.isChoose, 1f));
+        // A troll scene holds Play shown: tapped with no pick, the hint for 2 s and nothing starts.
+        Uimanager ui = Open("TrollLv1", 3);
+        Assert.True(LevelPlay.RunIntro());
+        Assert.True(ui.playBtn.activeInHierarchy);
         ui.OnClickStart();
         Assert.True(ui.notSeleted.activeSelf);
         Assert.False(ui.isStopDiethEffct);
+        Assert.False(PlayerShoot.instance.moveGun);
         Host.Run(2.1f);
         Assert.False(ui.notSeleted.activeSelf);
 
-        Choice("Player").OnMouseChoose();
-        Assert.True(Host.RunUntil(() => ui.keyACount == 9, 3f));
+        Choice("PlayerIdie").OnMouseChoose();
+        Assert.True(Host.RunUntil(() => ui.keyACount == 9, 5f));
         ui.OnClickStart();
         Assert.True(ui.isStopDiethEffct);
+        Assert.True(PlayerShoot.instance.moveGun);
         Assert.False(ui.playBtn.activeSelf);
         Assert.False(ui.key.transform.GetChild(3).gameObject.activeSelf);
-        Assert.False(Choice("Player").GetComponent<Animator>().enabled);
+        Assert.False(Choice("PlayerIdie").GetComponent<Animator>().enabled);
         Assert.True(SoundManager.instance.UIClick1.isPlaying);
         Host.Run(3f);
-        Assert.Contains("nem", GameObject.Find("Player").GetComponent<Playerlv3>().amin.triggersSet);
-        Assert.NotNull(GameObject.Find("Ax2D(Clone)"));
         Assert.Equal(9, ui.keyACount);
         Assert.Empty(Host.Errors);
     }
