@@ -10,6 +10,7 @@ public class Icon : MonoBehaviour
     public Text text;
     string vl;
     float countcheck;
+    Coroutine typing;
     void Awake()
     {
         // Shifted off its placed position on creation.
@@ -20,11 +21,12 @@ public class Icon : MonoBehaviour
     }
     public void MakeText(string txt)
     {
-        // Cleared first because the coroutine appends, so a second call does not add to the old
-        // caption.
+        // Cleared first and the earlier typing stopped because the coroutine appends, so a second
+        // call does not add to the old caption.
         text.text = "";
         Loadicon("Canvas");
-        StartCoroutine(DelayText(txt));
+        StopCoroutine(typing);
+        typing = StartCoroutine(DelayText(txt));
     }
     IEnumerator DelayText(string tx)
     {

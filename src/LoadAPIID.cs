@@ -24,8 +24,8 @@ public class LoadAPIID : MonoBehaviour
     {
         // Flags are set in Start, so they hold these defaults before any remote data arrives.
         instance = this;
-        isChangeLv = true;
-        isShowbtnADS = true;
+        isChangeLv = false;
+        isShowbtnADS = false;
         if (PlayerPrefs.GetInt("LOADMAIN") == 1)
         {
             isChangeLv = true;

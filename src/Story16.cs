@@ -124,7 +124,7 @@ public class Story16: MonoBehaviour
             tagetdorGirl.GetChild(0).gameObject.SetActive(false);
             tagetdorGirl.GetChild(1).gameObject.SetActive(true);
         }
-        if (check == 8) // huy nem
+        else if (check == 8) // huy nem
         {
 
             enamyGirl.Turning(90);

@@ -537,7 +537,7 @@ public class Story19 : MonoBehaviour
         if (check == 8)
         {
             xaDu.transform.position = new Vector3(xaDu.transform.position.x, xaDu.transform.position.y, boy[1].amin.transform.position.z);
-            boy[1].amin.transform.transform.position = new Vector3(xaDu.transform.GetChild(0).position.x, xaDu.transform.GetChild(0).position.y - 2, xaDu.transform.GetChild(0).position.y);
+            boy[1].amin.transform.transform.position = new Vector3(xaDu.transform.GetChild(0).position.x, xaDu.transform.GetChild(0).position.y - 2, xaDu.transform.GetChild(0).position.z);
             if (boy[1].amin.transform.GetChild(1).transform.position.x > tagetStopClib.position.x)
             {
                 check = 9;
@@ -557,7 +557,7 @@ public class Story19 : MonoBehaviour
         if(check == 12 || check == 13)
         {
             xaDonDai.transform.position = new Vector3(xaDonDai.transform.position.x, xaDonDai.transform.position.y, boy[2].amin.transform.position.z);
-            boy[2].amin.transform.transform.position = new Vector3(xaDonDai.transform.GetChild(0).position.x, xaDonDai.transform.GetChild(0).position.y - 2, xaDonDai.transform.GetChild(0).position.y);
+            boy[2].amin.transform.transform.position = new Vector3(xaDonDai.transform.GetChild(0).position.x, xaDonDai.transform.GetChild(0).position.y - 2, xaDonDai.transform.GetChild(0).position.z);
         }
         if(check == 13 && boy[2].amin.transform.GetChild(1).transform.position.y < tagetStopClib.position.y)
         {

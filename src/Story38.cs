@@ -508,7 +508,7 @@ public class Story38 : MonoBehaviour
             yield return new WaitForSeconds(1.5f);
             enamy.amin.SetInteger("17check", 10);
         }
-        if(check == 30)
+        else if(check == 30)
         {
             boy.Turning(90);
             boy.amin.SetInteger("17check", 16);

@@ -383,7 +383,7 @@ public class Story45 : MonoBehaviour
             }
         }
 
-        if(check == 15)
+        else if(check == 15)
         {
             // The car is replaced by the xeBox wreck at the same position and the driver is thrown
             // straight up.

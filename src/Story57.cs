@@ -280,9 +280,9 @@ public class Story57 : MonoBehaviour
     {
         if (check == 20)
         {
-            yield return new WaitForSeconds(1f);
-            // Stage 21 is set at once after the wait, so later calls to Play do nothing.
+            // Stage 21 is set at once, before the wait, so later calls to Play do nothing.
             check = 21;
+            yield return new WaitForSeconds(1f);
             playerBoyMoto.icon.GetComponent<Icon>().Loadicon("tuc");
             playerBoyMoto.transform.SetParent(null);
             playerBoyMoto.amin.SetTrigger("idie");

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class TriggerCheck : MonoBehaviour
 {
-    GameObject dataCall;
+    Queue<GameObject> dataCall = new Queue<GameObject>();
     void Start()
     {
         
@@ -19,9 +20,9 @@ public class TriggerCheck : MonoBehaviour
         {
           
                 collision.GetComponent<CapsuleCollider2D>().enabled = false;
-                // Only the last entrant is kept; if two enter within 0.2 seconds, the first stays
-                // without a collider.
-                dataCall = collision.gameObject;
+                // Entrants are kept in order, so each gets its capsule back 0.2 seconds after it
+                // entered.
+                dataCall.Enqueue(collision.gameObject);
           
 
             Invoke("OnCallBack", 0.2f);
@@ -29,7 +30,7 @@ public class TriggerCheck : MonoBehaviour
     }
     void OnCallBack()
     {
-        dataCall.GetComponent<CapsuleCollider2D>().enabled = true;
+        dataCall.Dequeue().GetComponent<CapsuleCollider2D>().enabled = true;
     }
     // Update is called once per frame
     void Update()

@@ -605,7 +605,10 @@ public class Uimanager : MonoBehaviour
             isChoose = false;
             for (int i = 0; i < lisUiChoose.Count; i++)
             {
-                lisUiChoose[i].GetComponent<ChooseEnamy>().Gradien();
+                if (lisUiChoose[i] != null)
+                {
+                    lisUiChoose[i].GetComponent<ChooseEnamy>().Gradien();
+                }
             }
             SoundManager.instance.UIClick1.Play();
 
@@ -783,10 +786,10 @@ public class Uimanager : MonoBehaviour
                 else
                 {
                     // combo / 5 is integer division, performed before the float conversion. For
-                    // example, a combo of 13 gives dem 2, and the label shows 4, 6, 8, 10 and 12.
-                    // Line 735 then sets the exact value, 13.
+                    // example, a combo of 13 gives dem 2, and the label shows 2, 4, 6, 8 and 10.
+                    // A later line then sets the exact value, 13.
                     float dem = combo / 5;
-                    float demShow = dem;
+                    float demShow = 0;
                     for (int j = 1; j <= 5; j++)
                     {
                         SoundManager.instance.OnCombo();
@@ -956,7 +959,7 @@ public class Uimanager : MonoBehaviour
         key.transform.GetChild(2).GetComponent<Text>().text = "+" + keyACount;
         float timedata = Time.timeScale;
         // The countdown runs at normal speed. The previous time scale is restored when it ends,
-        // but not when the coroutine is stopped early.
+        // unless Skip changed it meanwhile, but not when the coroutine is stopped early.
         Time.timeScale = 1;
         if (Managerlv.instance.AdModStyle == Mod.story)
         {
@@ -990,7 +993,10 @@ public class Uimanager : MonoBehaviour
             keyACount--;
             key.transform.GetChild(2).GetComponent<Text>().text = "+" + keyACount;
         }
-        Time.timeScale = timedata;
+        if (Time.timeScale == 1)
+        {
+            Time.timeScale = timedata;
+        }
     }
     public void OnReplay()
     {
@@ -1123,7 +1129,10 @@ public class Uimanager : MonoBehaviour
                     SceneManager.LoadScene("Level" + level);
                     break;
                 }
-               
+            case Mod.troll:
+                // The next troll level is drawn as Replay draws it: any of 1 to 11 but the current one.
+                OnReplay();
+                break;
         }
     }
     public void OnNextADS()

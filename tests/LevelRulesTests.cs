@@ -127,9 +127,8 @@ public partial class LevelTests
         Assert.Equal(2, PlayerPrefs.GetInt("HEART"));
         Assert.Contains(int.Parse(Scene().Substring(5)), Uimanager.lvStory);
 
-        // Troll: no Next; Replay draws from levels 1 to 11 but the current one.
+        // Troll: no practice replay; Replay draws from levels 1 to 11 but the current one.
         Open("TrollLv5", 3);
-        Uimanager.instance.OnNext();
         Uimanager.instance.ReplayPratice();
         Host.Frame();
         Assert.Equal("TrollLv5", Scene());

@@ -16,10 +16,10 @@ public partial class LevelTests : LevelTest
         Host.Frame();
         UImanagerMain.instance.LoadLvStory();
         Host.Run(0.04f);
-        Assert.Equal("StoryLv33", Scene());
+        Assert.Equal("StoryLv17", Scene());
         Assert.True(Uimanager.instance.isNew);
         Assert.Equal(Mod.story, Managerlv.instance.AdModStyle);
-        Assert.Equal(33, Managerlv.instance.ValueLevel);
+        Assert.Equal(17, Managerlv.instance.ValueLevel);
         Assert.False(Managerlv.instance.isPractice);
         Assert.Equal(0, Managerlv.instance.script);
         Assert.Null(Managerlv.instance.GetComponent<DominoLevelManager>());

@@ -133,7 +133,7 @@ public class MenuTests : MenuTest
     {
         UImanagerMain menu = Menu();
         PlayerPrefs.SetInt("COIN", 10);
-        Assert.Equal("StoryLv33", Tap(menu.LoadLvStory));
+        Assert.Equal("StoryLv17", Tap(menu.LoadLvStory));
         Assert.Equal(70, Pref("COIN"));
         Assert.Equal(1, Pref("MOD"));
         Assert.Equal(1, Pref("IS_NEW"));
@@ -372,15 +372,24 @@ public class MenuTests : MenuTest
     [Fact]
     public void M11_RemoteSettings()
     {
-        Settings(SettingsOn);
+        // A LEVEL other than "1" leaves the level change off: the first story run opens on 17.
+        Settings(SettingsOn.Replace("\"LEVEL\":\"1\"", "\"LEVEL\":\"0\""));
         UImanagerMain menu = Menu();
+        Assert.True(Wait(() => Pref("LOADMAIN") == 1));
+        Assert.False(LoadAPIID.instance.isChangeLv);
+        Assert.Equal("StoryLv17", Tap(menu.LoadLvStory));
+
+        PlayerPrefs.DeleteAll();
+        Settings(SettingsOn);
+        Scenes.Install();
+        menu = Menu();
         LoadAPIID api = LoadAPIID.instance;
         Assert.True(Wait(() => Pref("LOADMAIN") == 1));
         Assert.True(api.isChangeLv);
         Assert.True(api.isShowbtnADS);
 
         // Back on the menu from a level, BackHome applies LEVEL again after 0.1 s (cleared here to see it).
-        Tap(menu.LoadLvStory);
+        Assert.Equal("StoryLv33", Tap(menu.LoadLvStory));
         api.isChangeLv = false;
         api.BackHome();
         SceneManager.LoadScene("Main");
