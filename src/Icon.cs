@@ -25,7 +25,10 @@ public class Icon : MonoBehaviour
         // call does not add to the old caption.
         text.text = "";
         Loadicon("Canvas");
-        StopCoroutine(typing);
+        if (typing != null)
+        {
+            StopCoroutine(typing);
+        }
         typing = StartCoroutine(DelayText(txt));
     }
     IEnumerator DelayText(string tx)
